@@ -354,6 +354,7 @@ namespace 家系
             SAVE s = new SAVE();
             l.al_SAVE.Add(s);
             l.i_POS = l.al_SAVE.Count - 1;
+            if (l.i_POS > 0 && myRoots.s_Form_家系図.s_表示条件 != null) myRoots.s_Form_家系図.s_表示条件.新規保存B.Enabled = myRoots.s_Form_家系図.s_表示条件.保存B.Enabled = true;
             s.主人公 = l.personal.p.org_name;
             s.優先表示 = l.b_prioritize_man;
             s.生存者二重枠 = l.b_alive_double;

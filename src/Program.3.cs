@@ -390,6 +390,14 @@ namespace 家系
             public short         kind;
             public DRAW_UNIT     u1;
             public DRAW_UNIT     u2;
+            public enum conect_kind
+            {
+                U親子線 = 3,    // 親の横から子へ
+                下側線 = 4,
+                破線 = 5,       // 養子から養親へ
+                Ｙ線 = 7,       // 子から両親へ
+                T親子線 = 9,    // Tから子へ
+            }
         }
         public class DRAW_LEVEL
         {

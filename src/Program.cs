@@ -17,6 +17,12 @@ namespace 家系
         public const int SM_CYSCREEN = 1;
         [DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         public static extern int GetSystemMetrics(int nIndex);
+        // ファイル・URLを関連付けで開く（Unixでは xdg-open に渡す）
+        public static void ファイル起動(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + path + "\"");
+            else Process.Start(path);
+        }
         [DllImport("SHELL32")]
         private static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
         private const uint SHGFI_ICON = 0x100; //アイコンを取得
@@ -57,20 +63,17 @@ namespace 家系
 
 
                 st_initial_path = Application.StartupPath;
-                i = st_initial_path.IndexOf(":"); if (i == -1) { MessageBox.Show("アプリケーションを開始した実行可能ファイルのドライブが取得出来ません。");return; }
-                st_initial_path = st_initial_path.Substring(0, i);
                 j = 0;
                 foreach (DriveInfo dInfo in DriveInfo.GetDrives())
-                {
-                    st_name = dInfo.Name; i = st_name.IndexOf(":"); if (i == -1) { MessageBox.Show("ドライブ名が取得出来ません。");return; }
-                    st_name = st_name.Substring(0, i);
-                    if (st_initial_path == st_name)
+                {   // 実行ファイルのパスが始まるドライブ（Unixでは最も長いマウント先）
+                    st_name = dInfo.Name; if (st_name == "") { MessageBox.Show("ドライブ名が取得出来ません。");return; }
+                    if (st_initial_path.StartsWith(st_name, StringComparison.OrdinalIgnoreCase) && st_name.Length > j)
                     {
                         l.dInfo = dInfo;
-                        break;
+                        j = st_name.Length;
                     }
-                    j++;
                 }
+                if (l.dInfo == null) { MessageBox.Show("アプリケーションを開始した実行可能ファイルのドライブが取得出来ません。");return; }
                 j = 0;
 
                 string[] files = System.IO.Directory.GetFiles(Application.StartupPath);
@@ -245,7 +248,7 @@ namespace 家系
                     }
                 }
                 // Excelのインスタンス作成
-                l.objClassType = Type.GetTypeFromProgID("Excel.Application");
+                l.objClassType = Environment.GetEnvironmentVariable("MYROOTS_EXCEL") == null ? Type.GetTypeFromProgID("Excel.Application") : Type.GetType(Environment.GetEnvironmentVariable("MYROOTS_EXCEL"), true);
                 l.objApp = Activator.CreateInstance(l.objClassType);
                 l.i_エクセルID = エクセルプロセス取得();
                 Debug.Assert(l.i_エクセルID != -1, "エクセル起動エラー");
@@ -277,7 +280,7 @@ namespace 家系
                         i = 1;
                         if (l.objBook != null)
                         {
-                            Marshal.ReleaseComObject(l.objBook);
+                            if (Marshal.IsComObject(l.objBook)) Marshal.ReleaseComObject(l.objBook);
                             l.objSheets = null;
                         }
                         continue;
@@ -376,22 +379,22 @@ namespace 家系
 
             if (l.objSheet != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(l.objSheet);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(l.objSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(l.objSheet);
                 l.objSheet = null;
             }
             if (l.objSheets != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(l.objSheets);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(l.objSheets)) System.Runtime.InteropServices.Marshal.ReleaseComObject(l.objSheets);
                 l.objSheets = null;
             }
             if (l.objBook != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(l.objBook);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(l.objBook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(l.objBook);
                 l.objBook = null;
             }
             if (l.objBooks != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(l.objBooks);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(l.objBooks)) System.Runtime.InteropServices.Marshal.ReleaseComObject(l.objBooks);
                 l.objBooks = null;
             }
         }

@@ -663,20 +663,7 @@ namespace 家系
                                         }
                                         else
                                         {
-                                            if (st_tmp2.Substring(st_tmp2.Length - 1, 1) != "\\") st_tmp2 += "\\";
-
-                                            i32_tmp2 = 0;
-                                            foreach (QUEUE Q2 in l_L.al_PATH)
-                                            {
-                                                if (Q2.STR[0].ToLower() == st_tmp1.ToLower() && Q2.STR[1].ToLower() == st_tmp2.ToLower()) { i32_tmp2 = 1; break; }
-                                            }
-                                            if (i32_tmp2 == 1) break;
-
-                                            QUEUE Q1 = new QUEUE();
-                                            if (st_tmp1.Substring(st_tmp1.Length - 1, 1) != "\\") st_tmp1 += "\\";
-                                            Q1.STR[0] = st_tmp1;
-                                            Q1.STR[1] = st_tmp2;
-                                            l_L.al_PATH.Add(Q1);
+                                            Add_PATH(st_tmp1, st_tmp2);
                                         }
                                     }
                                     else
@@ -687,18 +674,7 @@ namespace 家系
                                             System.Windows.Forms.MessageBoxIcon.Warning);
                                             if (dialogresult == System.Windows.Forms.DialogResult.No) { l_L.st_ERR = "処理が中止されました。"; return; }
                                         }
-                                        if (st_tmp1.Substring(st_tmp1.Length - 1, 1) != "\\") st_tmp1 += "\\";
-                                        i32_tmp2 = 0;
-                                        foreach (QUEUE Q2 in l_L.al_PATH)
-                                        {
-                                            if (Q2.STR[0].ToLower() == st_tmp1.ToLower() && Q2.STR[1].ToLower() == st_tmp1.ToLower()) { i32_tmp2 = 1; break; }
-                                        }
-                                        if (i32_tmp2 == 1) break;
-
-                                        QUEUE Q1 = new QUEUE();
-                                        Q1.STR[0] = st_tmp1;
-                                        Q1.STR[1] = st_tmp1;
-                                        l_L.al_PATH.Add(Q1);
+                                        Add_PATH(st_tmp1, st_tmp1);
                                     }
                                     break;
 
@@ -954,6 +930,26 @@ namespace 家系
             }
 
             return;
+        }
+
+        ///	<summary>
+        ///	参照パスを登録する。(st_tmp1:指定パス、st_tmp2:絶対パス、登録済みは無視)
+        ///	</summary>
+        public static void Add_PATH(string st_tmp1, string st_tmp2)
+        {
+            L l_L = L.GetInstance();
+
+            if (st_tmp1.Substring(st_tmp1.Length - 1, 1) != "\\") st_tmp1 += "\\";
+            if (st_tmp2.Substring(st_tmp2.Length - 1, 1) != "\\") st_tmp2 += "\\";
+            foreach (QUEUE Q2 in l_L.al_PATH)
+            {
+                if (Q2.STR[0].ToLower() == st_tmp1.ToLower() && Q2.STR[1].ToLower() == st_tmp2.ToLower()) return;
+            }
+
+            QUEUE Q1 = new QUEUE();
+            Q1.STR[0] = st_tmp1;
+            Q1.STR[1] = st_tmp2;
+            l_L.al_PATH.Add(Q1);
         }
     }
 }

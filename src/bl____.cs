@@ -380,7 +380,7 @@ namespace 家系
 					{
 						if (objRange != null)
 						{
-							Marshal.ReleaseComObject(objRange);
+							if (Marshal.IsComObject(objRange)) Marshal.ReleaseComObject(objRange);
 							objRange = null;
 						}
 					}
@@ -694,7 +694,7 @@ namespace 家系
 			{
 				if (objRange != null)
 				{
-					Marshal.ReleaseComObject(objRange);
+					if (Marshal.IsComObject(objRange)) Marshal.ReleaseComObject(objRange);
 					objRange = null;
 				}
 				

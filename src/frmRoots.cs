@@ -855,7 +855,7 @@ namespace 家系
                             }
                             try
                             {
-                                System.Diagnostics.Process.Start(tt.テキスト);
+                                Program.ファイル起動(tt.テキスト);
                             }
                             catch
                             {

@@ -35,7 +35,7 @@ namespace 家系
             string str;
             string[] fnames = null;
 
-            Point p, p1 = new Point(), p2, scr, scr2, gPoint = new Point();
+            Point p = new Point(), p1 = new Point(), p2, scr, scr2, gPoint = new Point();
             Point[] pts = null;
             Rectangle rc2;
             ArrayList data_create = new ArrayList();
@@ -247,30 +247,21 @@ namespace 家系
                                     continue;
                                 myBrush = new SolidBrush(curr.COLOR);
                                 myFont = BIAS_Font(curr.FONT);
-                                str = curr.TEXT;
-                                Edit_基準日変換(ref str);
-                                if (!curr.横書き)
-                                    str = Reverse_行(str);
                                 fu_date.矩形 = new Rectangle(0, 0, int.MaxValue, int.MaxValue);
-                                SEP_STRING(str, fu_date.al);
+                                SET_文字範囲算出(curr, myG, ref p, fu_date.al);
                                 if (fu_date.al.Count == 0)
                                     continue;
-                                curr.範囲 = new Rectangle(p1, new Size(0, 0));
+                                curr.範囲 = new Rectangle(p1, new Size(p.X, p.Y));
                                 if (curr.横書き)
                                 {
-                                    Calc_横書き_文字幅計算(myG, fu_date.al, myFont);
                                     foreach (QUEUE w in fu_date.al/*文字列[]*/)
                                     {
                                         myG.DrawString(w.STR[0], curr.FONT, myBrush, p1.X, p1.Y);
                                         p1.Y += w.INT[0] + w.INT[1];
-                                        if (curr.範囲.Width < w.INT[3])
-                                            curr.範囲.Width = w.INT[3];
-                                        curr.範囲.Height += (w.INT[0] + w.INT[1]);
                                     }
                                 }
                                 else
                                 {
-                                    Calc_縦書き_文字幅計算(myG, fu_date.al, myFont);
                                     foreach (QUEUE w in fu_date.al/*文字列[]*/)
                                     {
                                         p1.Y = k;
@@ -287,15 +278,14 @@ namespace 家系
                                             {
                                                 if (y.STR[0] != " " && y.STR[0] != "　")
                                                 {
-                                                    myG.DrawString(y.STR[0], myFont, myBrush, p1.X + w.INT[0] / 2, p1.Y + y.INT[1] / 2, sYoko_center);
+                                                    myG.TranslateTransform(p1.X + w.INT[0] / 2, p1.Y + y.INT[1] / 2);//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
+                                                    myG.DrawString(y.STR[0], myFont, myBrush, 0, 0, sYoko_center);
+                                                    myG.ResetTransform();
                                                 }
                                             }
                                             p1.Y += y.INT[1];
                                         }
                                         p1.X += (w.INT[0] + w.INT[1]);
-                                        curr.範囲.Width += (w.INT[0] + w.INT[1]);
-                                        if (curr.範囲.Height < w.INT[3])
-                                            curr.範囲.Height = w.INT[3];
                                     }
                                 }
                             }
@@ -336,12 +326,12 @@ namespace 家系
                         if (curr.b_強調)
                         {
                             if (l.b_強調見出し && l.b_強調表示 && l.b_強調_frame)
-                                curr.d_線幅 = l.d_強調_span;
+                                curr.d_線幅 = (double)l.d_強調_span;
                         }
                         else
                         {
                             if (l.b_frame)
-                                curr.d_線幅 = l.d_line_span;
+                                curr.d_線幅 = (double)l.d_line_span;
                         }
                     }
                     else
@@ -349,14 +339,14 @@ namespace 家系
                         if (curr.b_強調)
                         {
                             if (l.b_強調見出し && l.b_強調表示 && l.b_強調_frame)
-                                curr.d_線幅 = l.d_強調_span;
+                                curr.d_線幅 = (double)l.d_強調_span;
                         }
                         else
                         {
                             if (curr.sex == "男" && l.b_man_frame)
-                                curr.d_線幅 = l.d_line_span_man;
+                                curr.d_線幅 = (double)l.d_line_span_man;
                             if (curr.sex == "女" && l.b_woman_frame)
-                                curr.d_線幅 = l.d_line_span_woman;
+                                curr.d_線幅 = (double)l.d_line_span_woman;
                         }
                     }
 
@@ -1598,7 +1588,9 @@ namespace 家系
                                         {
                                             if (y.STR[0] != " " && y.STR[0] != "　")
                                             {
-                                                myG.DrawString(y.STR[0], myFont, myBrush, p1.X + w.INT[0] / 2, p1.Y + y.INT[1] / 2, sYoko_center);
+                                                myG.TranslateTransform(p1.X + w.INT[0] / 2, p1.Y + y.INT[1] / 2);//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
+                                                myG.DrawString(y.STR[0], myFont, myBrush, 0, 0, sYoko_center);
+                                                myG.ResetTransform();
                                             }
                                         }
                                         p1.Y += y.INT[1];
@@ -2105,7 +2097,9 @@ namespace 家系
                                         {
                                             if (y.STR[0] != " " && y.STR[0] != "　")
                                             {
-                                                myG.DrawString(y.STR[0], myFont, myBrush, p1.X + w.INT[0] / 2, p1.Y + y.INT[1] / 2, sYoko_center);
+                                                myG.TranslateTransform(p1.X + w.INT[0] / 2, p1.Y + y.INT[1] / 2);//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
+                                                myG.DrawString(y.STR[0], myFont, myBrush, 0, 0, sYoko_center);
+                                                myG.ResetTransform();
                                             }
                                         }
                                         p1.Y += y.INT[1];

@@ -7,6 +7,8 @@ namespace 家系 {
         public class DRAW_UNIT {
             public int no = 0;
             public short kind = 0;
+            public const short TYPE_CENTER = 2;    // kind 夫婦間のT(人なし)
+            public enum k_kind_State { 夫婦 = 2 }
             public int kinship = 0;
             public int level = 0;
             public int disp_level = 0;

@@ -152,7 +152,9 @@ namespace 家系
                                             } else {
                                                 //  文字の四角形の中央(1文字の場合は中央になるように描く)
                                                 if (question_tmp2.STR[0] != " " && question_tmp2.STR[0] != "　") {
-                                                    e.Graphics.DrawString(question_tmp2.STR[0], hd.FONT, b_既定, (float)(i0 + question_tmp.INT[0] / 2), (float)(j0 + question_tmp2.INT[1] / 2), verticalFormat);
+                                                    e.Graphics.TranslateTransform((float)(i0 + question_tmp.INT[0] / 2), (float)(j0 + question_tmp2.INT[1] / 2));//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
+                                                    e.Graphics.DrawString(question_tmp2.STR[0], hd.FONT, b_既定, 0, 0, verticalFormat);
+                                                    e.Graphics.ResetTransform();
                                                 }
                                             }
                                             j0 += (question_tmp2.INT[1]);
@@ -493,7 +495,9 @@ namespace 家系
                                             } else {
                                                 //  文字の四角形の中央(1文字の場合は中央になるように描く)
                                                 if (question_tmp2.STR[0] != " " && question_tmp2.STR[0] != "　") {
-                                                    e.Graphics.DrawString(question_tmp2.STR[0], hd.FONT, b_既定, (float)(i0 + question_tmp.INT[0] / 2), (float)(j0 + question_tmp2.INT[1] / 2), verticalFormat);
+                                                    e.Graphics.TranslateTransform((float)(i0 + question_tmp.INT[0] / 2), (float)(j0 + question_tmp2.INT[1] / 2));//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
+                                                    e.Graphics.DrawString(question_tmp2.STR[0], hd.FONT, b_既定, 0, 0, verticalFormat);
+                                                    e.Graphics.ResetTransform();
                                                 }
                                             }
                                             j0 += (question_tmp2.INT[1]);

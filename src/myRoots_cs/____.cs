@@ -401,7 +401,7 @@ namespace 家系
                     break;
                 }
             }
-            l.objClassType = Type.GetTypeFromProgID("Excel.Application");
+            l.objClassType = Environment.GetEnvironmentVariable("MYROOTS_EXCEL") == null ? Type.GetTypeFromProgID("Excel.Application") : Type.GetType(Environment.GetEnvironmentVariable("MYROOTS_EXCEL"), true);
             l.objApp = Activator.CreateInstance(l.objClassType);
             l.i_エクセルID = Program.エクセルプロセス取得();
             Debug.Assert(l.i_エクセルID != -1, "エクセル起動エラー");

@@ -445,7 +445,7 @@ namespace 家系
                 }
                 catch
                 {
-                    System.Diagnostics.Process.Start(path);
+                    Program.ファイル起動(path);
                 }
             }
         }

@@ -26,7 +26,7 @@ namespace 家系
 		public string s_個人名 = "";
 		private System.Windows.Forms.ComboBox 個人名CB;
 		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.Button 保存B;
+		internal System.Windows.Forms.Button 保存B;
 		private System.Windows.Forms.CheckBox 父系優先CB;
 		private System.Windows.Forms.CheckBox 生存者二重枠CB;
 		private System.Windows.Forms.Label 生存者背景塗潰しL;
@@ -66,7 +66,7 @@ namespace 家系
 		private System.Windows.Forms.CheckBox 再読み込みCB;
 		private System.Windows.Forms.Label label14;
 		private System.Windows.Forms.Button 切替;
-		private System.Windows.Forms.Button 新規保存B;
+		internal System.Windows.Forms.Button 新規保存B;
 		private System.Windows.Forms.Button EXCEL切替B;
 		private System.Windows.Forms.Label 死亡者背景塗潰しL;
 		private System.Windows.Forms.CheckBox 死亡者背景塗潰しCB;

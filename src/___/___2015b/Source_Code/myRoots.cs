@@ -801,7 +801,7 @@ namespace 家系
                             if (st_temp.ToLower() == ".chm")
                                 Help.ShowHelp(this, ofg.FileName);
                             else
-                                System.Diagnostics.Process.Start(@ofg.FileName);
+                                Program.ファイル起動(@ofg.FileName);
 
                             return;
                         }

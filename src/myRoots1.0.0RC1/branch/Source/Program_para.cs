@@ -369,8 +369,10 @@ namespace 家系
 						g.DrawString(p.STR[0],font,b,l,x1);
 						g.ResetTransform();
 					}else if(p.STR[0]!=" " && p.STR[0]!="　"){
-						l=new RectangleF(ix-(p.INT[0]+1)/2,iy,p.INT[0],p.INT[1]);
+						l=new RectangleF(0,0,p.INT[0],p.INT[1]);
+						g.TranslateTransform(ix-(p.INT[0]+1)/2,iy);//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
 						g.DrawString(p.STR[0],font,b,l,x2);
+						g.ResetTransform();
 					}
 					iy+=p.INT[1];
 					if(i==q.al_左.Count-1) break;
@@ -431,6 +433,7 @@ namespace 家系
 			Rectangle r = new Rectangle();
 			StringFormat x2=new StringFormat();
 			x2.FormatFlags=StringFormatFlags.DirectionVertical;//centertextが効かない！??????
+			if(Environment.OSVersion.Platform==PlatformID.Unix) x2.LineAlignment=StringAlignment.Far;//libgdiplus は縦書きの行の上下が逆
 
 			Brush b=new SolidBrush(データ.明細.COLOR);
 			Font f=new Font("MS UI Gothic",8,FontStyle.Regular);
@@ -561,7 +564,9 @@ namespace 家系
 									myG.DrawString(qz.STR[0],BIAS_Font(データ.明細.FONT),b,0,0);
 									myG.ResetTransform();
 								}else if(qz.STR[0]!=" " && qz.STR[0]!="　"){
-									myG.DrawString(qz.STR[0],BIAS_Font(データ.明細.FONT),b,ix,ic,x2);
+									myG.TranslateTransform(ix,ic);//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
+									myG.DrawString(qz.STR[0],BIAS_Font(データ.明細.FONT),b,0,0,x2);
+									myG.ResetTransform();
 								}
 							}
 							ix+=BIAS_Int32(qa.INT[0]+qa.INT[1]);
@@ -599,7 +604,9 @@ namespace 家系
 										myG.DrawString(q.STR[0],BIAS_Font(データ.明細.FONT),b,0,0);
 										myG.ResetTransform();
 									}else if(q.STR[0]!=" " && q.STR[0]!="　"){
-										myG.DrawString(q.STR[0],BIAS_Font(データ.明細.FONT),b,ix,iy,x2);
+										myG.TranslateTransform(ix,iy);//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
+										myG.DrawString(q.STR[0],BIAS_Font(データ.明細.FONT),b,0,0,x2);
+										myG.ResetTransform();
 									}
 									iy+=BIAS_Int32(q.INT[1]);
 								}
