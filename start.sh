@@ -20,6 +20,9 @@ cp "$BIN"/myRoots.exe "$BIN"/*.dll "$RUN"/
 [ -f "$BIN/myRoots.exe.config" ] && cp "$BIN/myRoots.exe.config" "$RUN"/
 
 # ---- ネイティブの代役 libuser32.so（stubs/user32.c から gcc で作り、exe の横に置く） ----
+if [ ! -f "$RUN/libuser32.so" ] || [ stubs/user32.c -nt "$RUN/libuser32.so" ]; then
+    gcc -shared -fPIC -o "$RUN/libuser32.so" stubs/user32.c -lX11
+fi
 # ---- ここまで ----
 
 # 見本のブック・ini・Files/・資料/（実行フォルダに無い物だけ）

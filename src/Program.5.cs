@@ -38,11 +38,11 @@ namespace 家系
         }
 
         /// <summary>
-        /// 半角・全角の空白を除く
+        /// 全角の空白を除き、前後の空白を詰める（日付セルの「yyyy/MM/dd H:mm:ss」の空白は残す）
         /// </summary>
         public static string Omit_space(string s)
         {
-            return s.Replace(" ", "").Replace("　", "");
+            return s.Replace("　", "").Trim();
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using ExcelDataReader;
 
 namespace Excel
@@ -112,6 +113,6 @@ namespace Excel
 
         public Range(object[,] 値) { this.値 = 値; }
 
-        public object[,] this[object 引数 = null] => 値;
+        public object[,] this[[Optional] object 引数] => 値;
     }
 }
