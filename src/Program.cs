@@ -133,11 +133,11 @@ namespace 家系
                 }
                 else
                 {
+                    if (l.al_画像ファイル.Count == 0) GET_画像ファイル();
                     if (!l.b_stop)
                     {
                         Application.Run(new myRoots());
                     }
-                    if (l.al_画像ファイル.Count == 0) GET_画像ファイル();
                 }
 
                 l.objApp.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, null, l.objApp, null);

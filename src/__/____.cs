@@ -657,7 +657,7 @@ namespace 家系 {
             画像PB.Visible = true;
             filename = (string)参照ファイル名CB.SelectedItem;
             path = Application.StartupPath + @"\Files\" + filename;
-            using (Bitmap wk = new Bitmap(path)) {
+            using (Bitmap wk = new Bitmap(path.Replace('\\', System.IO.Path.DirectorySeparatorChar))) {
                 bm = new Bitmap(wk);
             }
             if (x.al_HEADER.Count >= s_no && s_no >= 1) {

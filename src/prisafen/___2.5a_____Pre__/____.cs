@@ -83,7 +83,7 @@ namespace 家系
 				}
 			}
 			Debug.WriteLine(s_pos+" "+s_rect+" "+Location);
-			Bitmap img=new Bitmap(s_path);
+			Bitmap img=new Bitmap(s_path.Replace('\\',System.IO.Path.DirectorySeparatorChar));
 			using(img)
 			{
 				this.image=new Bitmap(img);
