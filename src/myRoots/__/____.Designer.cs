@@ -451,7 +451,6 @@ namespace 家系
             this.縦位置NUD.Name = "縦位置NUD";
             this.縦位置NUD.Size = new System.Drawing.Size(60, 19);
             this.縦位置NUD.TabIndex = 13;
-            this.縦位置NUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.toolTip1.SetToolTip(this.縦位置NUD, "用紙上端からの縦位置を 1/10000 単位(0～9990)で指定します。");
             this.縦位置NUD.ValueChanged += new System.EventHandler(this.縦位置NUD_ValueChanged);
             // 
@@ -476,7 +475,6 @@ namespace 家系
             this.横位置NUD.Name = "横位置NUD";
             this.横位置NUD.Size = new System.Drawing.Size(60, 19);
             this.横位置NUD.TabIndex = 15;
-            this.横位置NUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.toolTip1.SetToolTip(this.横位置NUD, "用紙左端からの横位置を 1/10000 単位(0～9990)で指定します。");
             this.横位置NUD.ValueChanged += new System.EventHandler(this.横位置NUD_ValueChanged);
             // 
@@ -553,7 +551,6 @@ namespace 家系
             this.幅UD.Name = "幅UD";
             this.幅UD.Size = new System.Drawing.Size(60, 19);
             this.幅UD.TabIndex = 21;
-            this.幅UD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.幅UD.Value = new decimal(new int[] {
             100,
             0,
@@ -590,7 +587,6 @@ namespace 家系
             this.高さUD.Name = "高さUD";
             this.高さUD.Size = new System.Drawing.Size(60, 19);
             this.高さUD.TabIndex = 23;
-            this.高さUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.高さUD.Value = new decimal(new int[] {
             100,
             0,
@@ -1358,7 +1354,6 @@ namespace 家系
             this.主人公線幅NUD.Name = "主人公線幅NUD";
             this.主人公線幅NUD.Size = new System.Drawing.Size(60, 19);
             this.主人公線幅NUD.TabIndex = 4;
-            this.主人公線幅NUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.主人公線幅NUD.Value = new decimal(new int[] {
             2,
             0,
@@ -1454,7 +1449,6 @@ namespace 家系
             this.男性線幅NUD.Name = "男性線幅NUD";
             this.男性線幅NUD.Size = new System.Drawing.Size(60, 19);
             this.男性線幅NUD.TabIndex = 4;
-            this.男性線幅NUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.男性線幅NUD.Value = new decimal(new int[] {
             1,
             0,
@@ -1550,7 +1544,6 @@ namespace 家系
             this.女性線幅NUD.Name = "女性線幅NUD";
             this.女性線幅NUD.Size = new System.Drawing.Size(60, 19);
             this.女性線幅NUD.TabIndex = 4;
-            this.女性線幅NUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.女性線幅NUD.Value = new decimal(new int[] {
             1,
             0,
@@ -1622,7 +1615,6 @@ namespace 家系
             this.結合線幅NUD.Name = "結合線幅NUD";
             this.結合線幅NUD.Size = new System.Drawing.Size(60, 19);
             this.結合線幅NUD.TabIndex = 2;
-            this.結合線幅NUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.結合線幅NUD.Value = new decimal(new int[] {
             1,
             0,
@@ -1718,7 +1710,6 @@ namespace 家系
             this.付随線幅NUD.Name = "付随線幅NUD";
             this.付随線幅NUD.Size = new System.Drawing.Size(60, 19);
             this.付随線幅NUD.TabIndex = 4;
-            this.付随線幅NUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.付随線幅NUD.Value = new decimal(new int[] {
             1,
             0,
@@ -1814,7 +1805,6 @@ namespace 家系
             this.強調線幅NUD.Name = "強調線幅NUD";
             this.強調線幅NUD.Size = new System.Drawing.Size(60, 19);
             this.強調線幅NUD.TabIndex = 4;
-            this.強調線幅NUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.強調線幅NUD.Value = new decimal(new int[] {
             2,
             0,
@@ -2287,7 +2277,6 @@ namespace 家系
             this.補正係数NUD.Name = "補正係数NUD";
             this.補正係数NUD.Size = new System.Drawing.Size(60, 19);
             this.補正係数NUD.TabIndex = 9;
-            this.補正係数NUD.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.補正係数NUD.Value = new decimal(new int[] {
             1,
             0,

@@ -374,7 +374,7 @@ namespace 家系
 			女性線種L.ForeColor = l.c_line_woman;
 			女性線種L.BackColor = Program.Reverse_Color(女性線種L.ForeColor, SystemColors.Control);
 			女性線種LB.SelectedIndex = l.i_line_kind_woman - 1;
-			女性線幅NUD.Value = (decimal)l.d_line_span_man;
+			女性線幅NUD.Value = (decimal)l.d_line_span_woman;
 			強調枠表示CB.Checked = l.b_強調_frame;
 			強調線種L.ForeColor = l.c_強調線色;
 			強調線種L.BackColor = Program.Reverse_Color(強調線種L.ForeColor, SystemColors.Control);
