@@ -142,6 +142,7 @@ namespace 家系
 				}
 				fs = new FileStream(L01.st_INIFILE_PATH,FileMode.Truncate,FileAccess.Write);
 				sw = new StreamWriter(fs,System.Text.Encoding.GetEncoding(932));
+				sw.NewLine = "\r\n";	// iniはCRLF（Mono では既定が LF）
 
 				st = "[家系図]";
 				sw.WriteLine(st);

@@ -602,6 +602,7 @@ namespace 家系
 
 
                 str = q.STR[2];
+                if (q.INT[1] != 0) str += "(" + Convert.ToString(q.INT[1]) + ")";
                 if (読みCB.Checked == true && q.STR[3] != "") li.SubItems.Add(str + "(" + Program.reset_string(q.STR[3]) + ")");
                 else li.SubItems.Add(str);
 
