@@ -167,10 +167,10 @@ namespace 家系
             if (h.KIND == 2)
             {
                 h.下位パスファイル名 = ws;
-                h.パス = System.IO.Path.Combine(Application.StartupPath, "Files", ws);
+                h.パス = Application.StartupPath + @"\Files\" + ws;
                 try
                 {
-                    using (Bitmap wk = new Bitmap(h.パス))
+                    using (Bitmap wk = new Bitmap(h.パス.Replace('\\', System.IO.Path.DirectorySeparatorChar)))
                     {
                         h.image = new Bitmap(wk);
                     }

@@ -20,7 +20,7 @@ namespace 家系
 		{
 			this.Owner = myRoots.s_Form_家系図;
 			製品名L.Text = Application.ProductName;
-			バージョンL.Text = "バージョン " + Application.ProductVersion;
+			バージョンL.Text = "バージョン " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
 		}
 
 		private void バージョン情報_FormClosed(object sender, FormClosedEventArgs e)

@@ -19,6 +19,8 @@ namespace 家系.Tests
     public static class 共通
     {
         public static readonly string 見本 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample");
+        /// <summary>このテスト実行の作業フォルダ（「.」を含まない）。</summary>
+        public static readonly string 作業 = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "myRootsTests" + System.Diagnostics.Process.GetCurrentProcess().Id)).FullName;
 
         public static Program.L 新規L()
         {
@@ -55,7 +57,7 @@ namespace 家系.Tests
         public static string ini読込(string 内容)
         {
             Program.L l = Program.L.GetInstance();
-            l.st_INIFILE_PATH = Path.Combine(Path.GetTempPath(), "wf_test.ini");
+            l.st_INIFILE_PATH = Path.Combine(作業, "test.ini");
             File.WriteAllText(l.st_INIFILE_PATH, 内容, Encoding.GetEncoding(932));
             l.st_ERR = null;
             Assert.Empty(箱(Program.Get_ini_Flle));
@@ -71,11 +73,21 @@ namespace 家系.Tests
             return f;
         }
 
+        /// <summary>主画面から条件設定を開く（その変更で再描画する状態）。</summary>
+        public static 条件設定 条件設定を開く(out myRoots f)
+        {
+            f = 主画面();
+            myRoots m = f;
+            Assert.Empty(箱(() => 呼ぶ(m, "条件設定SL_Click", m, EventArgs.Empty)));
+            f.s_表示条件.s_from_myExp = false;
+            return f.s_表示条件;
+        }
+
         /// <summary>主画面の Draw(Graphics) で Bitmap に描く。</summary>
         public static Bitmap 描画(myRoots f)
         {
             Bitmap b = new Bitmap(1500, 1000);
-            using (Graphics g = Graphics.FromImage(b)) 箱(() => f.Draw(g)).ForEach(m => Assert.True(false, m));
+            using (Graphics g = Graphics.FromImage(b)) 箱(() => f.Draw(g)).ForEach(m => Assert.Fail(m));
             return b;
         }
 
@@ -102,7 +114,7 @@ namespace 家系.Tests
         /// <summary>家系シート 1 枚の小さな xlsx（行は「,」区切り、先頭は見出し）を作る。</summary>
         public static string ブック作成(params string[] 行一覧)
         {
-            string ファイル = Path.Combine(Path.GetTempPath(), "wf_test.xlsx");
+            string ファイル = Path.Combine(作業, "test.xlsx");
             File.Delete(ファイル);
             StringBuilder sb = new StringBuilder();
             for (int r = 0; r < 行一覧.Length; r++)
@@ -143,10 +155,12 @@ namespace 家系.Tests
             return (T)o.GetType().GetField(名前, 全).GetValue(o);
         }
 
-        /// <summary>処理中に出た MessageBox を閉じ、その「題:本文」の一覧を返す（xvfb の下で止まらないように）。</summary>
-        public static List<string> 箱(Action 処理)
+        /// <summary>処理中に出た MessageBox を閉じ（答え があればそれを返して）、その「題:本文」の一覧を返す
+        /// （xvfb の下で止まらないように）。他のモーダル画面には 画面 を一度呼ぶ。</summary>
+        public static List<string> 箱(Action 処理, DialogResult 答え = DialogResult.None, Action<Form> 画面 = null)
         {
             List<string> 一覧 = new List<string>();
+            List<Form> 済 = new List<Form>();
             using (Timer t = new Timer { Interval = 200 })
             {
                 t.Tick += (o, e) =>
@@ -155,7 +169,12 @@ namespace 家系.Tests
                         if (f.GetType().Name == "MessageBoxForm")
                         {
                             一覧.Add(f.Text + ":" + 欄<string>(f, "msgbox_text"));
-                            f.Close();
+                            if (答え != DialogResult.None) f.DialogResult = 答え; else f.Close();
+                        }
+                        else if (f.Modal && 画面 != null && !済.Contains(f))
+                        {
+                            済.Add(f);
+                            画面(f);
                         }
                 };
                 t.Start();

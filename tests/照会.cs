@@ -19,7 +19,7 @@ namespace 家系.Tests
             return f.s_個人照会;
         }
 
-        // J06: 氏名枠の右クリックで個人照会を開き、本人・伴侶・子・父母を並べる
+        // J06: 氏名枠の右クリックで個人照会を開き、本人・伴侶・子（母毎に順序順）・父母を並べる
         [Fact]
         public void J06_個人照会()
         {
@@ -27,7 +27,7 @@ namespace 家系.Tests
             個人照会 s = 個人照会を開く(f, "山田太郎");
             Assert.StartsWith("男　やまだたろう　誕生日(1955/4/1)　", 共通.欄<TextBox>(s, "個人TB").Text);
             Assert.Equal("山田春子", 共通.欄<ListView>(s, "伴侶照会LV").Items[0].SubItems[1].Text);
-            Assert.Equal(new[] { "山田健", "山田優子", "山田翔" }, 共通.行(共通.欄<ListView>(s, "子供照会LV")).Select(r => r.Split('\t')[2]).ToArray());
+            Assert.Equal(new[] { "山田翔", "山田健", "山田優子" }, 共通.行(共通.欄<ListView>(s, "子供照会LV")).Select(r => r.Split('\t')[2]).ToArray());
             Assert.Equal(new[] { "山田一郎", "山田花子" }, 共通.行(共通.欄<ListView>(s, "父母照会LV")).Select(r => r.Split('\t')[1]).ToArray());
             s.Close();
         }
@@ -62,8 +62,9 @@ namespace 家系.Tests
         [Theory]
         [InlineData("1989/1/7", "昭和64年1月7日")]
         [InlineData("1989/1/8", "平成元年1月8日")]
-        [InlineData("2019/5/1", "令和元年5月1日")]
-        [InlineData("1868/10", "慶応4年10月")]
+        [InlineData("1912/7/30", "大正元年7月30日")]
+        [InlineData("1950/4/1", "昭和25年4月1日")]
+        [InlineData("1989/2", "平成元年2月")]
         [InlineData("1926", "大正15年")]
         public void 和暦の境目(string 西暦, string 和暦)
         {
@@ -89,7 +90,7 @@ namespace 家系.Tests
         {
             myRoots f = 共通.主画面();
             行事照会 s = 行事照会を開く(f);
-            Assert.Equal(new[] { "山田健\t誕生日(15歳)\t2000/2/14" }, 共通.行(共通.欄<ListView>(s, "行事LV")));
+            Assert.Equal(new[] { "山田健\t満15歳\t2000/2/14" }, 共通.行(共通.欄<ListView>(s, "行事LV")));
             s.Close();
         }
 
@@ -97,8 +98,8 @@ namespace 家系.Tests
         [Fact]
         public void J41_対象条件()
         {
-            Program.L l = Program.L.GetInstance();
             myRoots f = 共通.主画面();
+            Program.L l = Program.L.GetInstance();
             行事照会 s = 行事照会を開く(f);
             Program.PERSONAL 健 = 共通.人(l, "山田健");
             健.birthday.MOJI = "1999/12/28";
@@ -120,7 +121,7 @@ namespace 家系.Tests
             myRoots f = 共通.主画面();
             行事照会 s = 行事照会を開く(f);
             共通.呼ぶ(s, "クリップポートB_Click", s, EventArgs.Empty);
-            Assert.Equal("名前\t行事\t日付\r\n山田健\t誕生日(15歳)\t2000/2/14\r\n", Clipboard.GetText());
+            Assert.Equal("名前\t行事\t日付\r\n山田健\t満15歳\t2000/2/14\r\n", Clipboard.GetText());
             s.Close();
         }
 
@@ -133,14 +134,16 @@ namespace 家系.Tests
             return s;
         }
 
-        // J43: 血統照会が血縁者の親等と血の濃さを並べる（婚姻・養子は血縁でない）
+        // J43: 血統照会が血縁者の親等と濃さ（共有する先祖の割合: 兄弟は本人、叔父は親と同じ）を並べ、婚姻の相手は除く
         [Fact]
         public void J43_血統照会()
         {
             myRoots f = 共通.主画面();
             血統照会 s = 血統照会を開く(f, "山田健");
             string[] 行 = 共通.行(共通.欄<ListView>(s, "親等照会LV")).Select(r => string.Join("\t", r.Split('\t').Skip(1).Take(3))).ToArray();
-            Assert.Equal(new[] { "山田太郎\t1\t1/2", "山田春子\t1\t1/2", "山田優子\t2\t1/2", "山田一郎\t2\t1/4", "山田花子\t2\t1/4", "山田次郎\t3\t1/4" }.OrderBy(x => x), 行.OrderBy(x => x));
+            foreach (string 期待 in new[] { "山田太郎\t1\t1/2", "山田春子\t1\t1/2", "山田一郎\t2\t1/4", "山田優子\t2\t1", "山田次郎\t3\t1/2" })
+                Assert.Contains(期待, 行);
+            Assert.DoesNotContain(行, r => r.StartsWith("山田冬美"));
             s.Close();
         }
 

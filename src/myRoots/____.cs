@@ -970,7 +970,9 @@ namespace 家系
                 printPreviewDialog1.Document = 血統表Doc;
                 printPreviewDialog1.Width = 600;
                 printPreviewDialog1.Height = 600;
+                PrintController pc = 血統表Doc.PrintController;//Mono の印刷プレビューは PrintController を戻さない(戻さないと後の印刷が出力されない)
                 printPreviewDialog1.ShowDialog();
+                血統表Doc.PrintController = pc;
                 s_print = false;
             }
             catch (Exception ex) {
@@ -1112,7 +1114,7 @@ namespace 家系
                 myRoots.s_Form_家系図.s_バージョン情報.Show();
             }
             else {
-                myRoots.s_Form_家系図.s_バージョン情報.Focus();
+                myRoots.s_Form_家系図.s_バージョン情報.Activate();
             }
         }
 

@@ -586,7 +586,9 @@ namespace 家系
                 printPreviewDialog1.Document = 家系図Doc;
                 printPreviewDialog1.Width = 600;
                 printPreviewDialog1.Height = 600;
+                PrintController pc = 家系図Doc.PrintController;//Mono の印刷プレビューは PrintController を戻さない(戻さないと後の印刷が出力されない)
                 printPreviewDialog1.ShowDialog();
+                家系図Doc.PrintController = pc;
                 s_print = false;
             }
             catch (Exception err)
@@ -824,7 +826,7 @@ namespace 家系
             }
             else
             {
-                s_バージョン情報.Focus();
+                s_バージョン情報.Activate();
             }
         }
 
@@ -837,7 +839,7 @@ namespace 家系
             }
             else
             {
-                s_和暦変換.Focus();
+                s_和暦変換.Activate();
             }
         }
 
@@ -850,7 +852,7 @@ namespace 家系
             }
             else
             {
-                s_パス登録.Focus();
+                s_パス登録.Activate();
             }
         }
 
