@@ -1046,7 +1046,7 @@ namespace 家系
 
         private void 血統表Doc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            DrawPrint(sender,  e);
+            if (!myRoots.Mono印刷(sender, e, DrawPrint)) DrawPrint(sender,  e);
             if (s_i_page<s_i_page_max-1) {
                 e.HasMorePages  = true;
                 s_i_page ++;

@@ -889,7 +889,26 @@ namespace 家系
 
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            DrawPrint(sender, e);
+            if (!Mono印刷(sender, e, DrawPrint)) DrawPrint(sender, e);
+        }
+
+        //Mono(libgdiplus)はプリンタの Graphics で文字の位置と大きさを図形と違えて描くので、プレビューと同じくビットマップに描いて貼る
+        internal static bool Mono印刷(object sender, PrintPageEventArgs e, PrintPageEventHandler 描画)
+        {
+            if (Type.GetType("Mono.Runtime") == null || ((PrintDocument)sender).PrintController.IsPreview) return false;
+            using (Bitmap bmp = new Bitmap(e.PageBounds.Width, e.PageBounds.Height))
+            {
+                bmp.SetResolution(100, 100);
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    PrintPageEventArgs e2 = new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings);
+                    描画(sender, e2);
+                    e.HasMorePages = e2.HasMorePages;
+                }
+                e.Graphics.DrawImage(bmp, e.PageBounds);
+            }
+            return true;
         }
 
         public void Get_PaperSizes()
