@@ -171,7 +171,7 @@ namespace 家系.Tests
             {
                 g.Clear(Color.White);
                 var e = new System.Drawing.Printing.PrintPageEventArgs(g, new Rectangle(50, 50, 727, 1069), new Rectangle(0, 0, 827, 1169), new System.Drawing.Printing.PageSettings());
-                Assert.Empty(共通.箱(() => 共通.呼ぶ(s, "血統表Doc_PrintPage", s, e)));
+                Assert.Empty(共通.箱(() => 共通.呼ぶ(s, "血統表Doc_PrintPage", 共通.欄<System.Drawing.Printing.PrintDocument>(s, "血統表Doc"), e)));
                 Assert.False(e.HasMorePages);
             }
             int 黒 = 0;
