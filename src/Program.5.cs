@@ -50,7 +50,6 @@ namespace 家系
         /// </summary>
         public static void Set_expand_upper(PERSONAL p, ArrayList al)
         {
-            int i, j;
             L l = L.GetInstance();
 
             al.Clear();
@@ -61,22 +60,7 @@ namespace 家系
                 foreach (NAME w in new NAME[] { cld.father, cld.mother })
                 {
                     if (w.name == "") continue;
-                    i = GET_HUMAN_POS(w.name, w.suffix);
-
-                    j = 0;
-                    foreach (QUEUE q in al)
-                    {
-                        if (q.INT[3] == i)
-                        {
-                            j = 1;
-                            break;
-                        }
-                    }
-                    if (j == 1) continue;
-
-                    QUEUE q2 = new QUEUE();
-                    q2.INT[3] = i;
-                    al.Add(q2);
+                    位置追加(al, GET_HUMAN_POS(w.name, w.suffix));
                 }
             }
         }
@@ -86,7 +70,6 @@ namespace 家系
         /// </summary>
         public static void Set_expand_lower(PERSONAL p, ArrayList al)
         {
-            int i, j;
             L l = L.GetInstance();
 
             al.Clear();
@@ -95,23 +78,20 @@ namespace 家系
                 if ((cld.father.name != p.p.name || cld.father.suffix != p.p.suffix)
                     && (cld.mother.name != p.p.name || cld.mother.suffix != p.p.suffix)) continue;
                 if (cld.child.name == "") continue;
-                i = GET_HUMAN_POS(cld.child.name, cld.child.suffix);
-
-                j = 0;
-                foreach (QUEUE q in al)
-                {
-                    if (q.INT[3] == i)
-                    {
-                        j = 1;
-                        break;
-                    }
-                }
-                if (j == 1) continue;
-
-                QUEUE q2 = new QUEUE();
-                q2.INT[3] = i;
-                al.Add(q2);
+                位置追加(al, GET_HUMAN_POS(cld.child.name, cld.child.suffix));
             }
+        }
+
+        // al に INT[3]=i の QUEUE を加える（既に在る時は加えない）
+        private static void 位置追加(ArrayList al, int i)
+        {
+            foreach (QUEUE q in al)
+            {
+                if (q.INT[3] == i) return;
+            }
+            QUEUE q2 = new QUEUE();
+            q2.INT[3] = i;
+            al.Add(q2);
         }
 
         /// <summary>
