@@ -2,7 +2,7 @@
 # myRoots を Mono で起動する。
 #   足りない物を組み立て（dotnet build -c Release）、実行フォルダ（既定 run/、MYROOTS_RUN_DIR で変更可）に
 #   myRoots.exe と代役（stubs/）と見本（sample/ のブック・ini・Files/ 等）を置き、そこで mono myRoots.exe を起動する。
-#   見本は実行フォルダに無い時だけ写すので、そこで保存したブックの変更は次の起動でも残る。
+#   見本は実行フォルダにブックが無い時だけ写すので、そこで保存したブックの変更も、見本に替えて置いたブックも次の起動で残る。
 #   DISPLAY が無い時は xvfb-run で起動する。
 set -e
 cd "$(dirname "$0")"
@@ -25,8 +25,10 @@ if [ ! -f "$RUN/libuser32.so" ] || [ stubs/user32.c -nt "$RUN/libuser32.so" ]; t
 fi
 # ---- ここまで ----
 
-# 見本のブック・ini・Files/・資料/（実行フォルダに無い物だけ）
-cp -rn sample/. "$RUN"/
+# 見本のブック・ini・Files/・資料/（実行フォルダにブックが無い時だけ）
+if [ -z "$(find "$RUN" -maxdepth 1 -iname '*.xls*' ! -name '~$*' -print -quit)" ]; then
+    cp -rn sample/. "$RUN"/
+fi
 
 # Mono に要る設定
 export MONO_IOMAP=all                                   # "\\" 区切りのパス

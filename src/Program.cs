@@ -20,7 +20,7 @@ namespace 家系
         // ファイル・URLを関連付けで開く（Unixでは xdg-open に渡す）
         public static void ファイル起動(string path)
         {
-            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + path + "\"");
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
             else Process.Start(path);
         }
         [DllImport("SHELL32")]

@@ -649,7 +649,7 @@ namespace 家系
                                     st_tmp1 = l_L.st_VALUE;
                                     if (st_tmp1 == "") break;
                                     i32_tmp1 = st_tmp1.IndexOf(":");
-                                    if (i32_tmp1 == -1)
+                                    if (i32_tmp1 == -1 && !(Environment.OSVersion.Platform == PlatformID.Unix && System.IO.Path.IsPathRooted(st_tmp1)))
                                     {
                                         st_tmp2 = System.Windows.Forms.Application.StartupPath + "\\" + st_tmp1;
                                         if (!System.IO.Directory.Exists(st_tmp2))

@@ -1002,7 +1002,7 @@ namespace 家系 {
 							case "古希・古稀(70歳)":
 								l_work_dt = l_dt.SHIFT_DATE(l_dt,70);
 								break;
-							case "還喜寿(77歳)":
+							case "喜寿(77歳)":
 								l_work_dt = l_dt.SHIFT_DATE(l_dt,77);
 								break;
 							case "傘寿(80歳)":

@@ -656,7 +656,7 @@ namespace 家系
                         {
                             if (p.p.org_name == u2.k.human.p.org_name)
                             {
-                                l.personal = (Program.PERSONAL)l.al_PERSONAL[x];
+                                l.personal.COPY(p);
                                 if (s_表示条件 != null)
                                 {
                                     par = p.p.org_name;
@@ -828,7 +828,9 @@ namespace 家系
                         continue;
                     }
 
-                    foreach (Program.付随データ tt in u.k.human.付随.al_右)
+                    ArrayList al_両側 = new ArrayList(u.k.human.付随.al_右);
+                    al_両側.AddRange(u.k.human.付随.al_左);
+                    foreach (Program.付随データ tt in al_両側)
                     {
                         if ((tt.種類 != "画像") &&
                             (tt.種類 != "URL"))

@@ -202,7 +202,7 @@ namespace 家系
 			Program.HEADER hd;
 			System.Drawing.Graphics g = this.表示PB.CreateGraphics();
 			Program.L l = 家系.Program.L.GetInstance();
-			if (e.KeyValue == 0x59)
+			if (e.KeyCode == Keys.Y)
 			{
 				if (s_key_Ctrl)
 				{
@@ -210,7 +210,7 @@ namespace 家系
 					return;
 				}
 			}
-			if (e.KeyValue == 0x5A)
+			if (e.KeyCode == Keys.Z)
 			{
 				if (s_key_Ctrl)
 				{
@@ -338,6 +338,7 @@ namespace 家系
 					}
 					else { }
 				}
+				b_KEY = false;
 			}
 		}
 
@@ -380,6 +381,7 @@ namespace 家系
 			s = (Program.SAVE)l.al_SAVE[l.i_POS];
 
 			l.personal.p.org_name = s.主人公;
+			foreach (Program.PERSONAL p in l.al_PERSONAL) if (p.p.org_name == s.主人公) { l.personal.COPY(p); l.i_al_pos_start = p.i_al_pos; break; }
 			l.b_prioritize_man = s.優先表示;
 			l.b_alive_double = s.生存者二重枠;
 			l.b_alive_back = s.生存者背景塗潰し;

@@ -57,7 +57,7 @@ namespace 家系
 
 			st_tmp1 = パスTB.Text.Trim();
 			if (st_tmp1 == "") return;
-			if (st_tmp1.IndexOf(":") == -1)
+			if (st_tmp1.IndexOf(":") == -1 && !(Environment.OSVersion.Platform == PlatformID.Unix && System.IO.Path.IsPathRooted(st_tmp1)))
 				st_tmp2 = Application.StartupPath + "\\" + st_tmp1;
 			else
 				st_tmp2 = st_tmp1;

@@ -93,7 +93,7 @@ namespace 家系
 				}
 				else
 				{
-					// 換暦の後(平成2年以降)は、グレゴリオ暦
+					// 換暦の後(令和2年以降)は、グレゴリオ暦
 					元号Q = (Program.QUEUE)l.al_和暦[l.al_和暦.Count - 1];
 					if (年.StartsWith(元号Q.STR[0]))
 					{

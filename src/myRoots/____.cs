@@ -1009,6 +1009,7 @@ namespace 家系
                  }
 
                  printDialog1.Document = 血統表Doc;
+                 PrintController pc = 血統表Doc.PrintController;//Mono の印刷ダイアログは PrintController を戻さない(戻さないと後のプレビューが印刷される)
                  if (printDialog1.ShowDialog()==DialogResult.OK) {
                      血統表Doc.PrinterSettings              = printDialog1.PrinterSettings;
 
@@ -1018,6 +1019,7 @@ namespace 家系
                      }
 
                     血統表Doc.Print();
+                    血統表Doc.PrintController = pc;
 
                      l.血統_st_PrinterName      = printDialog1.PrinterSettings.PrinterName;
                      if (血統表Doc.DefaultPageSettings.Landscape)  l.血統_b_tate    = false;

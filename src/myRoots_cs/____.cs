@@ -256,8 +256,11 @@ namespace 家系
                 右上B.Text = "↑";
                 toolTip1.SetToolTip(右上B, "上のデータと入替ます。");
             }
+            bool b_first = s_first;
+            s_first = true;
             付随左右CB.SelectedIndex = index1;
             付随縦位置CB.SelectedIndex = index2;
+            s_first = b_first;
         }
 
         // 処理：　　　個人名設定　変更
@@ -583,6 +586,7 @@ namespace 家系
             }
             新規保存 f = new 新規保存();
             f.ShowDialog();
+            f.Dispose();
             if (l.st_INIFILE_PATH != "") Save_ini_File();
             再描画();
             ステータスTSSL.Text = "設定条件が保存されました。";

@@ -433,7 +433,7 @@ namespace 家系
             {
                 try
                 {
-                    using (var sourceImage = new System.Drawing.Bitmap(path))
+                    using (var sourceImage = new System.Drawing.Bitmap(path.Replace('\\', System.IO.Path.DirectorySeparatorChar)))
                     {
                         var image = new System.Drawing.Bitmap(sourceImage);
                     }

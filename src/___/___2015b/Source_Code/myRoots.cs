@@ -30,6 +30,7 @@ namespace 家系
             saveD = (Program.SAVE)s_L.al_SAVE[s_L.i_POS];
 
             s_L.personal.p.org_name = saveD.主人公;
+            foreach (Program.PERSONAL p in s_L.al_PERSONAL) if (p.p.org_name == saveD.主人公) { s_L.personal.COPY(p); s_L.i_al_pos_start = p.i_al_pos; break; }
             s_L.b_prioritize_man = saveD.優先表示;
             s_L.b_alive_double = saveD.生存者二重枠;
             s_L.b_alive_back = saveD.生存者背景塗潰し;
@@ -324,6 +325,7 @@ namespace 家系
                 s_表示条件 = new 条件設定();
                 s_表示条件.s_from_myExp = true;
                 s_表示条件.Show();
+                s_表示条件.s_from_myExp = false;
             }
             else
             {
@@ -634,6 +636,7 @@ namespace 家系
             }
 
             printDialog1.Document = 家系図Doc;
+            PrintController pc = 家系図Doc.PrintController;//Mono の印刷ダイアログは PrintController を戻さない(戻さないと後のプレビューが印刷される)
 
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
@@ -646,6 +649,7 @@ namespace 家系
                 }
 
                 家系図Doc.Print();
+                家系図Doc.PrintController = pc;
 
                 s_L.st_PrinterName = printDialog1.PrinterSettings.PrinterName;
 
@@ -762,7 +766,7 @@ namespace 家系
                 {
                     if (queue.STR[1].Length < st.Length)
                     {
-                        if (queue.STR[1].ToLower() == st.Substring(0, queue.STR[1].Length).ToLower())
+                        if (queue.STR[1].Replace('\\', Path.DirectorySeparatorChar).ToLower() == st.Substring(0, queue.STR[1].Length).ToLower())
                         {
                             i_kind = 1;
                             break;
@@ -782,7 +786,8 @@ namespace 家系
             {
                 if (i_hit == 1)
                 {
-                    Help.ShowHelp(this, st_hit);
+                    if (Environment.OSVersion.Platform == PlatformID.Unix) Program.ファイル起動(st_hit);
+                    else Help.ShowHelp(this, st_hit);
                 }
                 else
                 {

@@ -496,9 +496,9 @@ namespace 家系
 				sw.WriteLine("\"満接頭文字=" + st + "\"");
 				st = "\"縁間=" + Convert.ToString(L01.i_縁間) + "\"";
 				sw.WriteLine(st);
-				st = "\"氏名上下縁間=" + Convert.ToString(L01.i_縁間) + "\"";
+				st = "\"氏名上下縁間=" + Convert.ToString(L01.i_氏名上下縁間) + "\"";
 				sw.WriteLine(st);
-				st = "\"氏名左右縁間=" + Convert.ToString(L01.i_縁間) + "\"";
+				st = "\"氏名左右縁間=" + Convert.ToString(L01.i_氏名左右縁間) + "\"";
 				sw.WriteLine(st);
 				foreach(Program.QUEUE q2 in L01.al_PATH){
 					sw.WriteLine("\"PATH=" + q2.STR[0] + "\"");

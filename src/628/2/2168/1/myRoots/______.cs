@@ -80,7 +80,7 @@ namespace 家系
 
 				try
 				{
-					using (Bitmap bmp = new Bitmap(d.STR[0]))
+					using (Bitmap bmp = new Bitmap(d.STR[0].Replace('\\', System.IO.Path.DirectorySeparatorChar)))
 					{
 						li.SubItems.Add("画像");
 					}

@@ -294,6 +294,8 @@ namespace 家系
                     {
                         if (LEAP(d_c_date_cnv.YEAR) == 29)
                             d_c_date_cnv.DAY = 29;
+                        else
+                            d_c_date_cnv.DAY = 28;
                     }
                     continue;
                 }
@@ -307,6 +309,8 @@ namespace 家系
                         {
                             if (LEAP(d_c_date_cnv.YEAR) == 29)
                                 d_c_date_cnv.DAY = 29;
+                            else
+                                d_c_date_cnv.DAY = 28;
                         }
                         continue;
                     }
@@ -320,6 +324,8 @@ namespace 家系
                             {
                                 if (LEAP(d_c_date_cnv.YEAR) == 29)
                                     d_c_date_cnv.DAY = 29;
+                                else
+                                    d_c_date_cnv.DAY = 28;
                             }
                             continue;
                         }
