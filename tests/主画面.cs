@@ -54,6 +54,22 @@ namespace 家系.Tests
                 共通.箱(() => 共通.呼ぶ(f, "表示PB_MouseDoubleClick", f, new MouseEventArgs(MouseButtons.Left, 2, c.X, c.Y, 0))));
         }
 
+        // J09: 左側の付随の URL もダブルクリックで開く（http/https でないのでエラー表示）
+        [Fact]
+        public void 左側のURLを開く()
+        {
+            myRoots f = 共通.主画面();
+            Program.L l = Program.L.GetInstance();
+            Program.付随情報明細 左 = (Program.付随情報明細)l.s_付随情報.付随位置.al_左[0];
+            左.種類 = "URL";
+            左.列 = "E";
+            ((Program.QUEUE)l.s_付随情報.al_付随情報[0]).al_左[3] = "ftp:/example";   // 山田一郎 の E列
+            共通.描画(f);
+            Program.付随データ url = 共通.単位("山田一郎").k.human.付随.al_左.Cast<Program.付随データ>().Single(t => t.種類 == "URL");
+            Assert.Equal(new[] { "エラー:URL(ftp:/example)がエラーです。" }, 共通.箱(() => 共通.呼ぶ(f, "表示PB_MouseDoubleClick", f,
+                new MouseEventArgs(MouseButtons.Left, 2, url.表示枠.X + url.表示枠.Width / 2, url.表示枠.Y + url.表示枠.Height / 2, 0))));
+        }
+
         // J10: 固定情報の画像をダブルクリックすると、画像表示が画像を窓に合わせて出す
         [Fact]
         public void J10_画像表示()
@@ -94,6 +110,21 @@ namespace 家系.Tests
             共通.呼ぶ(f, "表示PB_MouseUp", f, 押);
             Assert.True(h.LEFT > 1000);
             Assert.Equal(1000, h.TOP);
+        }
+
+        // J11: 下端を掴んで動かない向きのキー（Left）を押しても、その後のキーが飲まれない
+        [Fact]
+        public void ドラッグ中の他のキー()
+        {
+            myRoots f = 共通.主画面();
+            Program.HEADER h = 固定情報(f);
+            MouseEventArgs 中 = new MouseEventArgs(MouseButtons.Left, 1, h.範囲.X + h.範囲.Width / 2, h.範囲.Y + h.範囲.Height / 2, 0);
+            共通.呼ぶ(f, "表示PB_MouseDown", f, 中);        // 選択
+            共通.呼ぶ(f, "表示PB_MouseUp", f, 中);
+            共通.呼ぶ(f, "表示PB_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, 中.X, h.範囲.Bottom, 0));
+            Assert.Equal(2, f.s_move);                      // 下端
+            共通.呼ぶ(f, "myRoots_KeyDown", f, new KeyEventArgs(Keys.Left));
+            Assert.False(f.b_KEY);
         }
 
         // J12: 条件設定を開いて Ctrl + クリックすると、選択中の固定情報がその位置に移る

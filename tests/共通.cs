@@ -79,7 +79,6 @@ namespace 家系.Tests
             f = 主画面();
             myRoots m = f;
             Assert.Empty(箱(() => 呼ぶ(m, "条件設定SL_Click", m, EventArgs.Empty)));
-            f.s_表示条件.s_from_myExp = false;
             return f.s_表示条件;
         }
 

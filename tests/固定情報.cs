@@ -84,6 +84,9 @@ namespace 家系.Tests
             共通.呼ぶ(s, "父系優先CB_Click", s, EventArgs.Empty);
             共通.欄<TextBox>(s, "氏名高さTB").Text = "50";
             l.al_お七夜.Add("山田健");
+            l.i_縁間 = 25;
+            l.i_氏名上下縁間 = 5;
+            l.i_氏名左右縁間 = 2;
             Assert.Empty(共通.箱(() => 共通.呼ぶ(s, "保存B_Click", s, EventArgs.Empty)));
             string ini = File.ReadAllText(l.st_INIFILE_PATH, Encoding.GetEncoding(932));
             Assert.Contains("\"優先表示=母系\"\r\n", ini);
@@ -97,6 +100,7 @@ namespace 家系.Tests
             Assert.Equal("山田太郎", l.personal.p.org_name);
             Assert.Equal("山田家\r\n家系図", ((Program.HEADER)l.al_HEADER[0]).TEXT);
             Assert.Equal(new object[] { "山田健" }, l.al_お七夜.ToArray());
+            Assert.Equal(new[] { 25, 5, 2 }, new[] { l.i_縁間, l.i_氏名上下縁間, l.i_氏名左右縁間 });
             Assert.Equal(5, l.s_付随情報.付随位置.al_左.Count + l.s_付随情報.付随位置.al_右.Count);
         }
 

@@ -77,6 +77,20 @@ namespace 家系.Tests
             Assert.Equal(0, ((Program.CHILD)l.al_CHILD[0]).blood_relation);
         }
 
+        // CALC_AGE: 2 月 29 日に亡くなった人も、閏年でない年に戻って小数の満年齢
+        [Fact]
+        public void 満年齢_2月29日に死亡()
+        {
+            共通.新規L();
+            Program.PERSONAL p = new Program.PERSONAL();
+            p.birthday.MOJI = "1950/10/10";
+            p.deathday.MOJI = "2020/2/29";
+            Assert.Null(p.birthday.INP_DATE_CHECK());
+            Assert.Null(p.deathday.INP_DATE_CHECK());
+            Program.CALC_AGE(p);
+            Assert.Equal(69.3, p.age);
+        }
+
         // 日付の検査（DATE_CNV.INP_DATE_CHECK）: 年・年月・年月日、閏年
         [Theory]
         [InlineData("2000/2/29", null)]

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using 家系;
@@ -58,6 +59,24 @@ namespace 家系.Tests
             共通.呼ぶ(f, "REDO");
             Assert.Equal(40, l.i_Unit_Text_HightH);
             Assert.False(l.b_prioritize_man);
+        }
+
+        // J05/J13: 主人公の切替を Ctrl+Z で戻すと前の主人公に、Ctrl+Y で選んだ人に戻り、誰の名前も変わらない
+        [Fact]
+        public void 主人公の切替を元に戻す()
+        {
+            myRoots f = 共通.主画面();
+            共通.描画(f);
+            Program.L l = Program.L.GetInstance();
+            Rectangle r = 共通.単位("山田健").rc_氏名;
+            共通.箱(() => 共通.呼ぶ(f, "表示PB_MouseClick", f, new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0)));
+            共通.呼ぶ(f, "myRoots_KeyDown", f, new KeyEventArgs(Keys.ControlKey | Keys.Control));
+            共通.呼ぶ(f, "myRoots_KeyDown", f, new KeyEventArgs(Keys.Z | Keys.Control));
+            Assert.Equal("山田太郎", ((Program.PERSONAL)l.al_PERSONAL[l.i_al_pos_start]).p.org_name);
+            Assert.Single(l.al_PERSONAL.Cast<Program.PERSONAL>(), p => p.p.org_name == "山田太郎");
+            Assert.NotNull(共通.人(l, "山田健"));
+            共通.呼ぶ(f, "myRoots_KeyDown", f, new KeyEventArgs(Keys.Y | Keys.Control));
+            Assert.Equal("山田健", ((Program.PERSONAL)l.al_PERSONAL[l.i_al_pos_start]).p.org_name);
         }
 
         // J16/J17: DrawPrint が用紙の Graphics に家系図を描く

@@ -12,11 +12,12 @@ namespace 家系.Tests
     /// <summary>条件設定の画面: 表示・寸法・フォント・線・年齢・印刷の指定（J24-J31）。</summary>
     public class 条件設定画面
     {
-        // J24: 条件設定を開くと、各欄に今の設定が出る
+        // J24: 条件設定を開くと、各欄に今の設定が出て、その後の変更で主画面を描き直す
         [Fact]
         public void J24_条件設定を開く()
         {
             条件設定 s = 共通.条件設定を開く(out myRoots f);
+            Assert.False(s.s_from_myExp);
             Assert.Equal("70", 共通.欄<TextBox>(s, "氏名高さTB").Text);
             Assert.Equal("山田太郎", 共通.欄<ComboBox>(s, "個人名CB").Text);
             Assert.True(共通.欄<CheckBox>(s, "父系優先CB").Checked);
@@ -105,6 +106,25 @@ namespace 家系.Tests
             Rectangle r = 共通.単位("山田太郎").rc_氏名;
             Assert.True(r.Width > r.Height);
             Assert.Equal(new[] { "エラー:行間の割合(フォントサイズの%)(-20～2000)を入力して下さい。" }, 共通.箱(() => 共通.欄<TextBox>(s, "行間TB").Text = "3000"));
+            s.Close();
+        }
+
+        // J30: 縦表示を切り替えても、付随情報の明細の縦位置は変わらず、見ている明細もそのまま
+        [Fact]
+        public void 縦表示の切替と付随の縦位置()
+        {
+            条件設定 s = 共通.条件設定を開く(out myRoots f);
+            Program.L l = Program.L.GetInstance();
+            共通.欄<ComboBox>(s, "付随左右CB").SelectedIndex = 1;               // 右の 1 件目
+            共通.呼ぶ(s, "付随次データB_Click", s, EventArgs.Empty);             // 2 件目
+            Assert.Equal(2, s.s_付随_no);
+            int 一件目 = ((Program.付随情報明細)l.s_付随情報.付随位置.al_右[0]).i_縦位置;
+            共通.欄<ComboBox>(s, "付随縦位置CB").SelectedIndex = 3 - 一件目;
+            共通.欄<CheckBox>(s, "縦表示CB").Checked = false;
+            共通.欄<CheckBox>(s, "縦表示CB").Checked = true;
+            Assert.Equal(2, s.s_付随_no);
+            Assert.Equal(一件目, ((Program.付随情報明細)l.s_付随情報.付随位置.al_右[0]).i_縦位置);
+            Assert.Equal(3 - 一件目, ((Program.付随情報明細)l.s_付随情報.付随位置.al_右[1]).i_縦位置);
             s.Close();
         }
 

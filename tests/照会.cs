@@ -19,7 +19,7 @@ namespace 家系.Tests
             return f.s_個人照会;
         }
 
-        // J06: 氏名枠の右クリックで個人照会を開き、本人・伴侶・子（母毎に順序順）・父母を並べる
+        // J06: 氏名枠の右クリックで個人照会を開き、本人・伴侶・子（母毎に順序順、母はシートに出た順）・父母を並べる
         [Fact]
         public void J06_個人照会()
         {
@@ -27,8 +27,21 @@ namespace 家系.Tests
             個人照会 s = 個人照会を開く(f, "山田太郎");
             Assert.StartsWith("男　やまだたろう　誕生日(1955/4/1)　", 共通.欄<TextBox>(s, "個人TB").Text);
             Assert.Equal("山田春子", 共通.欄<ListView>(s, "伴侶照会LV").Items[0].SubItems[1].Text);
-            Assert.Equal(new[] { "山田翔", "山田健", "山田優子" }, 共通.行(共通.欄<ListView>(s, "子供照会LV")).Select(r => r.Split('\t')[2]).ToArray());
+            Assert.Equal(new[] { "山田健", "山田優子", "山田翔" }, 共通.行(共通.欄<ListView>(s, "子供照会LV")).Select(r => r.Split('\t')[2]).ToArray());
             Assert.Equal(new[] { "山田一郎", "山田花子" }, 共通.行(共通.欄<ListView>(s, "父母照会LV")).Select(r => r.Split('\t')[1]).ToArray());
+            s.Close();
+        }
+
+        // J06: 伴侶が二人の時、子は母毎にまとまり、同じ母の子は順序順（シートの行の順によらない）
+        [Fact]
+        public void 個人照会の子の順()
+        {
+            myRoots f = 共通.主画面();
+            Program.L.GetInstance().st_FILE = 共通.ブック作成("父親名,母親名,順序,子名,読み,性別,誕生日,死亡日,生存フラグ", ",,,田中一郎,,男", ",,,花子,,女", ",,,良子,,女",
+                "田中一郎,花子,1,次郎,,男", "田中一郎,良子,1,健一,,男", "田中一郎,花子,2,三郎,,男", "田中一郎,良子,2,四郎,,男");
+            Assert.Empty(共通.箱(() => 共通.呼ぶ(f, "再描画L_Click", f, EventArgs.Empty)));
+            個人照会 s = 個人照会を開く(f, "田中一郎");
+            Assert.Equal(new[] { "次郎", "三郎", "健一", "四郎" }, 共通.行(共通.欄<ListView>(s, "子供照会LV")).Select(r => r.Split('\t')[2]).ToArray());
             s.Close();
         }
 
@@ -66,6 +79,9 @@ namespace 家系.Tests
         [InlineData("1950/4/1", "昭和25年4月1日")]
         [InlineData("1989/2", "平成元年2月")]
         [InlineData("1926", "大正15年")]
+        [InlineData("2019/4/30", "平成31年4月30日")]
+        [InlineData("2019/5/1", "令和元年5月1日")]
+        [InlineData("2024/2/29", "令和6年2月29日")]
         public void 和暦の境目(string 西暦, string 和暦)
         {
             共通.新規L();
@@ -111,6 +127,27 @@ namespace 家系.Tests
             対象者.SetSelected(対象者.Items.IndexOf("山田健"), true);
             Assert.Equal(new object[] { "山田健" }, l.al_お七夜.ToArray());
             Assert.Contains("山田健\tお七夜\t2000/1/3", 共通.行(共通.欄<ListView>(s, "行事LV")));
+            s.Close();
+        }
+
+        // J41: 対象条件の長寿祝いで選べる「喜寿(77歳)」が行事照会に出る
+        [Fact]
+        public void 長寿祝いの喜寿()
+        {
+            myRoots f = 共通.主画面();
+            Program.L l = Program.L.GetInstance();
+            l.b_長寿祝い = true;
+            行事照会 s = 行事照会を開く(f);
+            Program.PERSONAL 一郎 = 共通.人(l, "山田一郎");
+            一郎.birthday.MOJI = "1923/5/5";
+            一郎.birthday.INP_DATE_CHECK();
+            共通.呼ぶ(s, "対象条件B_Click", s, EventArgs.Empty);
+            対象条件 t = f.s_対象条件;
+            共通.欄<ComboBox>(t, "行事CB").SelectedIndex = 10;            // 長寿祝い
+            ListBox 対象者 = 共通.欄<ListBox>(t, "対象者LB"), 項目 = 共通.欄<ListBox>(t, "項目LB");
+            対象者.SetSelected(対象者.Items.IndexOf("山田一郎"), true);
+            項目.SetSelected(項目.Items.IndexOf("喜寿(77歳)"), true);
+            Assert.Contains("山田一郎\t喜寿(77歳)\t2000/5/5", 共通.行(共通.欄<ListView>(s, "行事LV")));
             s.Close();
         }
 

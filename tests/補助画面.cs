@@ -33,7 +33,7 @@ namespace 家系.Tests
             Assert.True(l.b_stop);
         }
 
-        // J08: 参照のフォルダを開くと、その下のファイルを一覧にする
+        // J08: 参照のフォルダ（付随情報の解決と同じ「\」区切り）を開くと、その下のファイルを一覧にし、画像は画像と分ける
         [Fact]
         public void J08_参照を開く()
         {
@@ -41,10 +41,13 @@ namespace 家系.Tests
             string 資料 = Path.Combine(共通.作業, "資料", "一郎");     // 「.」の無いパスがフォルダ
             Directory.CreateDirectory(資料);
             File.Copy(Path.Combine(共通.見本, "資料", "一郎", "経歴.txt"), Path.Combine(資料, "経歴.txt"), true);
+            File.Copy(Path.Combine(共通.見本, "Files", "ichiro.png"), Path.Combine(資料, "写真.png"), true);
             参照ファイル.s_Form_参照ファイル = null;
-            f.参照表示(資料, Rectangle.Empty);
+            f.参照表示(共通.作業 + "\\資料\\一郎", Rectangle.Empty);
             参照ファイル r = 参照ファイル.s_Form_参照ファイル;
-            Assert.Equal("経歴.txt", 共通.欄<ListView>(r, "参照ファイルLV").Items[0].Text);
+            string[] 行 = 共通.行(共通.欄<ListView>(r, "参照ファイルLV"));
+            Assert.Contains(行, i => i.StartsWith("経歴.txt\t起動\t"));
+            Assert.Contains(行, i => i.StartsWith("写真.png\t画像\t"));
             r.Close();
         }
     
@@ -74,11 +77,13 @@ namespace 家系.Tests
             共通.欄<TextBox>(w, "和暦TB").Text = "昭和20年8月15日";
             Assert.Empty(共通.箱(() => 共通.呼ぶ(w, "西暦変換B_Click", w, EventArgs.Empty)));
             Assert.Equal("1945/8/15", 共通.欄<TextBox>(w, "西暦TB").Text);
+            共通.欄<TextBox>(w, "和暦TB").Text = "令和6年2月29日";
+            Assert.Empty(共通.箱(() => 共通.呼ぶ(w, "西暦変換B_Click", w, EventArgs.Empty)));
+            Assert.Equal("2024/2/29", 共通.欄<TextBox>(w, "西暦TB").Text);
             w.Close();
         }
 
-        // J21: パス登録は在るフォルダだけを PATH に加える（無いフォルダは警告して加えない）
-        //      在るフォルダの追加は「実行フォルダ + "\\" + 相対パス」なので、Mono の上では試せない。
+        // J21: パス登録は在るフォルダだけを PATH に加える（無いフォルダは警告して加えない）。絶対パスはそのまま
         [Fact]
         public void J21_パス登録()
         {
@@ -90,6 +95,9 @@ namespace 家系.Tests
             Assert.Equal(new[] { "警告:パス(" + Application.StartupPath + "\\無いフォルダ)が存在しません。" }, 共通.箱(() => 共通.呼ぶ(p, "追加B_Click", p, EventArgs.Empty)));
             Assert.Empty(l.al_PATH);
             Assert.Empty(共通.欄<ListView>(p, "パスLV").Items);
+            共通.欄<TextBox>(p, "パスTB").Text = 共通.作業;
+            Assert.Empty(共通.箱(() => 共通.呼ぶ(p, "追加B_Click", p, EventArgs.Empty)));
+            Assert.Equal(共通.作業 + "\\", ((Program.QUEUE)l.al_PATH[0]).STR[1]);
             p.Close();
         }
 

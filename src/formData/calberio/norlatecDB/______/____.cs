@@ -460,9 +460,9 @@ namespace 家系
                             break;
                         }
                         Program.QUEUE q3 = (Program.QUEUE)s_al_子供照会[i];
-                        if (q3.STR[0] != q2.STR[0] || q3.INT[0] != q2.INT[0])
+                        if (q.STR[0] == q2.STR[0] && q.INT[0] == q2.INT[0] && (q3.STR[0] != q2.STR[0] || q3.INT[0] != q2.INT[0]))
                         {
-                            s_al_子供照会.Insert(q.STR[0] == q2.STR[0] && q.INT[0] == q2.INT[0] ? i : i - 1, q2);
+                            s_al_子供照会.Insert(i, q2);
                             break;
                         }
 
@@ -565,9 +565,9 @@ namespace 家系
                         }
 
                         Program.QUEUE q3 = (Program.QUEUE)s_al_子供照会[i];
-                        if (q3.STR[0] != q2.STR[0] || q3.INT[0] != q2.INT[0])
+                        if (q.STR[0] == q2.STR[0] && q.INT[0] == q2.INT[0] && (q3.STR[0] != q2.STR[0] || q3.INT[0] != q2.INT[0]))
                         {
-                            s_al_子供照会.Insert(q.STR[0] == q2.STR[0] && q.INT[0] == q2.INT[0] ? i : i - 1, q2);
+                            s_al_子供照会.Insert(i, q2);
                             break;
                         }
 
