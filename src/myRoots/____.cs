@@ -1009,7 +1009,7 @@ namespace 家系
                  }
 
                  printDialog1.Document = 血統表Doc;
-                 PrintController pc = 血統表Doc.PrintController;//Mono の印刷ダイアログは PrintController を戻さない(戻さないと後のプレビューが印刷される)
+                 PrintController pc = 血統表Doc.PrintController;//Mono は印刷ダイアログと印刷の後に PrintController を戻さない(戻さないと後のプレビューが印刷される)
                  if (printDialog1.ShowDialog()==DialogResult.OK) {
                      血統表Doc.PrinterSettings              = printDialog1.PrinterSettings;
 

@@ -636,7 +636,7 @@ namespace 家系
             }
 
             printDialog1.Document = 家系図Doc;
-            PrintController pc = 家系図Doc.PrintController;//Mono の印刷ダイアログは PrintController を戻さない(戻さないと後のプレビューが印刷される)
+            PrintController pc = 家系図Doc.PrintController;//Mono は印刷ダイアログと印刷の後に PrintController を戻さない(戻さないと後のプレビューが印刷される)
 
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
