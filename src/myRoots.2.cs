@@ -607,7 +607,7 @@ namespace 家系
                                     if (pos_1 == -1)
                                     {
                                         pos_1 = str.IndexOf(":");
-                                        if (pos_1 == -1)
+                                        if (pos_1 == -1 && !(Environment.OSVersion.Platform == PlatformID.Unix && Path.IsPathRooted(str)))
                                         {
                                             image.path = Application.StartupPath + "\\" + str;
                                             k = GET_ICON_FOLDER(image);
@@ -666,7 +666,7 @@ namespace 家系
                                         continue;
                                     }
                                     pos_1 = str.IndexOf(":");
-                                    if (pos_1 == -1)
+                                    if (pos_1 == -1 && !(Environment.OSVersion.Platform == PlatformID.Unix && Path.IsPathRooted(str)))
                                     {
                                         image.path = Application.StartupPath + "\\" + str;
                                         k = GET_ICON_FILE(image);
@@ -737,6 +737,7 @@ namespace 家系
                                         左画像データ.矩形.Width = 左画像データ.矩形.Height * 左画像データ.image.Width / 左画像データ.image.Height;
                                     else
                                         左画像データ.矩形.Width = 左画像データ.矩形.Height * 左画像データ.image.Height / 左画像データ.image.Width;
+                                    左画像データ.矩形.X -= 左画像データ.矩形.Width;
                                     左線補正(左画像データ, curr);
                                     curr.付随.al_左.Add(左画像データ);
                                     break;
@@ -983,7 +984,7 @@ namespace 家系
                                     if (pos_1 == -1)
                                     {
                                         pos_1 = str.IndexOf(":");
-                                        if (pos_1 == -1)
+                                        if (pos_1 == -1 && !(Environment.OSVersion.Platform == PlatformID.Unix && Path.IsPathRooted(str)))
                                         {
                                             image.path = Application.StartupPath + "\\" + str;
                                             k = GET_ICON_FOLDER(image);
@@ -1050,7 +1051,7 @@ namespace 家系
                                         continue;
                                     }
                                     pos_1 = str.IndexOf(":");
-                                    if (pos_1 == -1)
+                                    if (pos_1 == -1 && !(Environment.OSVersion.Platform == PlatformID.Unix && Path.IsPathRooted(str)))
                                     {
                                         image.path = Application.StartupPath + "\\" + str;
                                         k = GET_ICON_FILE(image);

@@ -66,8 +66,28 @@ namespace 家系.Tests
             ((Program.QUEUE)l.s_付随情報.al_付随情報[0]).al_左[3] = "ftp:/example";   // 山田一郎 の E列
             共通.描画(f);
             Program.付随データ url = 共通.単位("山田一郎").k.human.付随.al_左.Cast<Program.付随データ>().Single(t => t.種類 == "URL");
+            Assert.True(url.表示枠.Right <= 共通.単位("山田一郎").rc_氏名.Left, "氏名枠の左に無い");
             Assert.Equal(new[] { "エラー:URL(ftp:/example)がエラーです。" }, 共通.箱(() => 共通.呼ぶ(f, "表示PB_MouseDoubleClick", f,
                 new MouseEventArgs(MouseButtons.Left, 2, url.表示枠.X + url.表示枠.Width / 2, url.表示枠.Y + url.表示枠.Height / 2, 0))));
+        }
+
+        // J03/J08: Unix の絶対パスの参照（左はファイル、右はフォルダ）も描かれ、付随除外にならない
+        [Fact]
+        public void 絶対パスの参照()
+        {
+            myRoots f = 共通.主画面();
+            Program.L l = Program.L.GetInstance();
+            ((Program.付随情報明細)l.s_付随情報.付随位置.al_左[0]).種類 = "参照";   // B列
+            Program.QUEUE 一郎 = (Program.QUEUE)l.s_付随情報.al_付随情報[0];
+            string 画像 = Path.Combine(共通.見本, "Files", "ichiro.png");
+            一郎.al_左[0] = 画像;
+            File.WriteAllText(Path.Combine(共通.作業, "経歴.txt"), "経歴");
+            一郎.al_左[2] = 共通.作業;                                                // D列
+            共通.描画(f);
+            Program.DRAW_UNIT u = 共通.単位("山田一郎");
+            Assert.Contains(u.k.human.付随.al_左.Cast<Program.付随データ>(), t => t.種類 == "参照" && t.path == 画像);
+            Assert.Contains(u.k.human.付随.al_右.Cast<Program.付随データ>(), t => t.種類 == "参照" && t.path == 共通.作業);
+            Assert.DoesNotContain(l.al_付随除外.Cast<Program.QUEUE>(), q => q.STR[0] == "山田一郎" && q.STR[1] == "参照");
         }
 
         // J10: 固定情報の画像をダブルクリックすると、画像表示が画像を窓に合わせて出す

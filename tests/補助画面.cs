@@ -9,7 +9,7 @@ using 家系;
 
 namespace 家系.Tests
 {
-    /// <summary>主画面から開く補助の画面（J02, J08, J19-J23）。</summary>
+    /// <summary>主画面から開く補助の画面（J02, J08, J18-J23）。</summary>
     public class 補助画面
     {
         // J02: INIファイル選択で選んだ ini がその後読む ini になる（選ばずに閉じると中止）
@@ -51,6 +51,50 @@ namespace 家系.Tests
             r.Close();
         }
     
+
+        // J18: ヘルプの .chm は（Unix では xdg-open に）渡し、ヘルプビューアのエラーを出さない: 血統照会の 1 つ、主画面で選んだもの
+        [Fact]
+        public void J18_ヘルプ()
+        {
+            myRoots f = 共通.主画面();
+            string 記録 = Path.Combine(共通.作業, "開いた"), chm = Path.Combine(Application.StartupPath, "myRoots.chm");
+            Func<string> 開いた = () =>
+            {
+                for (int i = 0; i < 50 && !File.Exists(記録); i++) System.Threading.Thread.Sleep(100);
+                System.Threading.Thread.Sleep(100);
+                string 中身 = File.ReadAllText(記録).Trim();
+                File.Delete(記録);
+                return 中身;
+            };
+            File.WriteAllText(Path.Combine(共通.作業, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + 記録 + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(共通.作業, "xdg-open")).WaitForExit();
+            string PATH = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", 共通.作業 + ":" + PATH);
+            try
+            {
+                File.WriteAllText(chm, "");
+                血統照会 s = new 血統照会();
+                s.Show();
+                Assert.Empty(共通.箱(() => 共通.呼ぶ(s, "ヘルプTSMI_Click", s, EventArgs.Empty)));
+                s.Close();
+                Assert.Equal(chm, 開いた());
+                File.WriteAllText(Path.ChangeExtension(chm, "pdf"), "");        // 2 つ: 選ぶ画面で chm を選ぶ
+                Assert.Empty(共通.箱(() => 共通.呼ぶ(f, "ヘルプTSMI_Click", f, EventArgs.Empty), DialogResult.None, d =>
+                {
+                    CommonDialog o = 共通.欄<CommonDialog>(d, "owner");
+                    System.Reflection.BindingFlags 非公開 = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    ((Control)typeof(FileDialog).GetField("fileNameComboBox", 非公開).GetValue(o)).Text = chm;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", 非公開).GetValue(o)).PerformClick();
+                }));
+                Assert.Equal(chm, 開いた());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", PATH);
+                File.Delete(chm);
+                File.Delete(Path.ChangeExtension(chm, "pdf"));
+            }
+        }
 
         // J19: バージョン情報に製品名と版が出る
         [Fact]

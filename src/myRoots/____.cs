@@ -1094,7 +1094,8 @@ namespace 家系
             if (i == 0)  return;
 
             if (i == 1) {
-                Help.ShowHelp(this, st);
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Program.ファイル起動(st);
+                else Help.ShowHelp(this, st);
             }
             else {
                 using (OpenFileDialog dialog = new OpenFileDialog()) {
@@ -1103,7 +1104,8 @@ namespace 家系
                     dialog.Filter                = "All files (*.chm)|*.chm";
                     dialog.Multiselect           = false;
                     if (dialog.ShowDialog()==DialogResult.OK) {
-                        Help.ShowHelp(this, dialog.FileName);
+                        if (Environment.OSVersion.Platform == PlatformID.Unix) Program.ファイル起動(dialog.FileName);
+                        else Help.ShowHelp(this, dialog.FileName);
                     }
                 }
             }

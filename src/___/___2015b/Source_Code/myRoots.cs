@@ -805,7 +805,7 @@ namespace 家系
                         {
                             st_temp = Path.GetExtension(ofg.FileName);
 
-                            if (st_temp.ToLower() == ".chm")
+                            if (st_temp.ToLower() == ".chm" && Environment.OSVersion.Platform != PlatformID.Unix)
                                 Help.ShowHelp(this, ofg.FileName);
                             else
                                 Program.ファイル起動(@ofg.FileName);
