@@ -300,6 +300,7 @@ namespace 家系
             while(true)
             { 
                 // 家系シートの取得
+                l.s_付随情報.al_付随情報.Clear();
                 foreach (object objSheet in (IEnumerable)l.objSheets)
                 {
                     l.objSheetName = objSheet.GetType().InvokeMember("Name", BindingFlags.GetProperty, null, objSheet, null);
