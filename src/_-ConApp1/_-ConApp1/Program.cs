@@ -698,7 +698,7 @@ namespace 家系
 
 			DRAW_UNIT_GET_位置( u, ref i, ref j );
 			lv = (DRAW_LEVEL)l.al_level[i];
-			if( i >= l.al_level.Count-1 )
+			if( i >= l.al_level.Count-2 )
 				return;
 			lv2 = (DRAW_LEVEL)l.al_level[i+1];
 			lv3 = (DRAW_LEVEL)l.al_level[i+2];
@@ -734,7 +734,7 @@ namespace 家系
 
 			DRAW_UNIT_GET_位置(u, ref i, ref j);
 			lv = (DRAW_LEVEL)l.al_level[i];
-			if( i >= l.al_level.Count-1 )
+			if( i >= l.al_level.Count-2 )
 				return;
 			lv3 = (DRAW_LEVEL)l.al_level[i+2];
 			foreach( DRAW_CONNECT c in u.al_connect ){

@@ -33,7 +33,7 @@ namespace 家系
 				l2 = null;
 			else
 				l2 = (DRAW_LEVEL)l.al_level[lv_position - 2];	//2つ上
-			if (lv_position >= l.al_level.Count - 1)
+			if (lv_position >= l.al_level.Count - 2)
 				l3 = null;
 			else
 				l3 = (DRAW_LEVEL)l.al_level[lv_position + 2];	//2つ下
