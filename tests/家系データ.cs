@@ -91,6 +91,15 @@ namespace 家系.Tests
             Assert.Equal(69.3, p.age);
         }
 
+        // set_PERSONAL: ブックの最初の人も、読込で満年齢を算出する
+        [Fact]
+        public void 満年齢_最初の人()
+        {
+            Program.L l = 共通.新規L();
+            Assert.Null(共通.読込(共通.ブック作成(見出し, ",,,山田,,男,1950/1/1,2000/1/1,0")));
+            Assert.Equal(50, 共通.人(l, "山田").age);
+        }
+
         // 日付の検査（DATE_CNV.INP_DATE_CHECK）: 年・年月・年月日、閏年
         [Theory]
         [InlineData("2000/2/29", null)]

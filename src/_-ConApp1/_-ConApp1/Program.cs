@@ -27,6 +27,7 @@ namespace 家系
 
 			if( l.al_PERSONAL.Count == 0 ){
 				wp.i_al_pos = l.al_PERSONAL.Count;
+				CALC_AGE(wp);
 				l.al_PERSONAL.Add(wp);
 				return null;
 			}
