@@ -558,7 +558,7 @@ namespace 家系
                 //--------------------------------------------
                 foreach(DRAW_UNIT iu in total.al_assign)
                 {
-                    if(iu.p_center.X + iu.rect_area.Right != pr)
+                    if(iu.p_center.X + iu.rect_area.Right != pl)
                         continue;
                     DRAW_UNIT_SHIFT_LEFT(iu,len);
                     break;
@@ -1202,13 +1202,13 @@ namespace 家系
                 //--------------------------------------------
                 foreach(DRAW_UNIT iu in total.al_assign)
                 {
-                    if(iu.p_center.X + iu.rect_area.Left != pl)
+                    if(iu.p_center.X + iu.rect_area.Left != pr)
                         continue;
                     DRAW_UNIT_SHIFT_RIGHT(iu,len);
                     break;
                 }
             }
-            len = pl + l.i_Unit_Text_Side_Space + p[0].X + p[0].Y;
+            len = pl + l.i_Unit_Text_Side_Space + p[0].X;
             //------------------------------------------------
             // 新しい位置を決定
             //------------------------------------------------
