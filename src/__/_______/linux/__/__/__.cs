@@ -824,7 +824,7 @@ namespace 家系
                 return str2;
             }
             str4 = "";
-            str = Microsoft.VisualBasic.Strings.StrConv(str, Microsoft.VisualBasic.VbStrConv.Narrow, 0);
+            for (int k = 0; k < 10; k++) str = str.Replace((char)('０' + k), (char)('0' + k));
             while (true)
             {
                 if ((string.Compare(str[0].ToString(), "0", false, System.Globalization.CultureInfo.CurrentCulture) < 0 || string.Compare(str[0].ToString(), "9", false, System.Globalization.CultureInfo.CurrentCulture) > 0))
