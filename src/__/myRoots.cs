@@ -388,6 +388,9 @@ namespace 家系
                             q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 3;
                             u.k.human.al_set.Add(q);
+                            q = new Program.QUEUE();
+                            q.STR[0] = ou.k.human.p.name;
+                            q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 1;
                             after_same_partner.k.human.al_set.Add(q);
 
@@ -396,6 +399,9 @@ namespace 家系
                             q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 3;
                             ou.k.human.al_set.Add(q);
+                            q = new Program.QUEUE();
+                            q.STR[0] = u.k.human.p.name;
+                            q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 1;
                             after_same_partner.k.human.al_set.Add(q);
 
@@ -851,6 +857,9 @@ namespace 家系
                         q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 3;
                         u.k.human.al_set.Add(q);
+                        q = new Program.QUEUE();
+                        q.STR[0] = ou.k.human.p.name;
+                        q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 1;
                         after_same_partner.k.human.al_set.Add(q);
 
@@ -859,6 +868,9 @@ namespace 家系
                         q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 3;
                         ou.k.human.al_set.Add(q);
+                        q = new Program.QUEUE();
+                        q.STR[0] = u.k.human.p.name;
+                        q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 1;
                         after_same_partner.k.human.al_set.Add(q);
 
@@ -948,6 +960,9 @@ namespace 家系
                             q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 3;
                             u.k.human.al_set.Add(q);
+                            q = new Program.QUEUE();
+                            q.STR[0] = ou.k.human.p.name;
+                            q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 1;
                             belore_same_partner.k.human.al_set.Add(q);
 
@@ -956,6 +971,9 @@ namespace 家系
                             q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 3;
                             ou.k.human.al_set.Add(q);
+                            q = new Program.QUEUE();
+                            q.STR[0] = u.k.human.p.name;
+                            q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 1;
                             belore_same_partner.k.human.al_set.Add(q);
 
@@ -1118,7 +1136,7 @@ namespace 家系
                                             )
                                             {
                                                 ss.right.rect_area.X -= dP.X;
-                                                ss.right.rect_area.Width = dP.X;
+                                                ss.right.rect_area.Width += dP.X;
                                             }
                                             ou.p_center.X -= dP.X;
                                             ou.b_移動 = true;
@@ -1138,7 +1156,7 @@ namespace 家系
                                                 )
                                                 {
                                                     ss.right.rect_area.X -= center_R.X;
-                                                    ss.right.rect_area.Width = center_R.X;
+                                                    ss.right.rect_area.Width += center_R.X;
                                                 }
                                                 u.p_center.X -= center_R.X;
                                                 u.b_移動 = true;
@@ -1154,7 +1172,7 @@ namespace 家系
                                                 )
                                                 {
                                                     ss.right.rect_area.X -= dP.X;
-                                                    ss.right.rect_area.Width = dP.X;
+                                                    ss.right.rect_area.Width += dP.X;
                                                 }
                                                 u.p_center.X -= dP.X;
                                                 u.b_移動 = true;
@@ -1342,7 +1360,7 @@ namespace 家系
                             q = new Program.QUEUE();
                             q.STR[0] = o.k.human.p.name;
                             q.INT[0] = o.k.human.p.suffix;
-                            q.INT[1] = 1;
+                            q.INT[1] = 2;
                             u.k.human.al_set.Add(q);
                             ou.k.human.al_set.Add(q);
 
@@ -1415,6 +1433,9 @@ namespace 家系
                         q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 3;
                         u.k.human.al_set.Add(q);
+                        q = new Program.QUEUE();
+                        q.STR[0] = ou.k.human.p.name;
+                        q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 1;
                         belore_same_partner.k.human.al_set.Add(q);
 
@@ -1423,6 +1444,9 @@ namespace 家系
                         q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 3;
                         ou.k.human.al_set.Add(q);
+                        q = new Program.QUEUE();
+                        q.STR[0] = u.k.human.p.name;
+                        q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 1;
                         belore_same_partner.k.human.al_set.Add(q);
 
@@ -2073,6 +2097,9 @@ namespace 家系
                             q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 3;
                             u.k.human.al_set.Add(q);
+                            q = new Program.QUEUE();
+                            q.STR[0] = ou.k.human.p.name;
+                            q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 1;
                             after_same_partner.k.human.al_set.Add(q);
 
@@ -2081,6 +2108,9 @@ namespace 家系
                             q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 3;
                             ou.k.human.al_set.Add(q);
+                            q = new Program.QUEUE();
+                            q.STR[0] = u.k.human.p.name;
+                            q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 1;
                             after_same_partner.k.human.al_set.Add(q);
 
@@ -2453,6 +2483,13 @@ namespace 家系
                             line.kind = 1;
                             draw_level_N1.al_line.Add(line);
 
+                            c06 = new Program.DRAW_CONNECT();
+                            c06.u1 = o;
+                            c06.side = 2;
+                            c06.displace = 0;
+                            c06.kind = 9;
+                            v.al_connect.Add(c06);
+
                             Program.DRAW_UNIT_SET_DEPEND(o, no);
 
                             q = new Program.QUEUE();
@@ -2537,11 +2574,21 @@ namespace 家系
                         line.kind = 1;
                         draw_level_N1.al_line.Add(line);
 
+                        c10 = new Program.DRAW_CONNECT();
+                        c10.u1 = after_same_partner;
+                        c10.side = 2;
+                        c10.displace = 0;
+                        c10.kind = 9;
+                        v.al_connect.Add(c10);
+
                         q = new Program.QUEUE();
                         q.STR[0] = ou.k.human.p.name;
                         q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 3;
                         u.k.human.al_set.Add(q);
+                        q = new Program.QUEUE();
+                        q.STR[0] = ou.k.human.p.name;
+                        q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 1;
                         after_same_partner.k.human.al_set.Add(q);
 
@@ -2550,6 +2597,9 @@ namespace 家系
                         q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 3;
                         ou.k.human.al_set.Add(q);
+                        q = new Program.QUEUE();
+                        q.STR[0] = u.k.human.p.name;
+                        q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 1;
                         after_same_partner.k.human.al_set.Add(q);
 
@@ -2634,6 +2684,9 @@ namespace 家系
                             q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 3;
                             u.k.human.al_set.Add(q);
+                            q = new Program.QUEUE();
+                            q.STR[0] = ou.k.human.p.name;
+                            q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 1;
                             belore_same_partner.k.human.al_set.Add(q);
 
@@ -2642,6 +2695,9 @@ namespace 家系
                             q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 3;
                             ou.k.human.al_set.Add(q);
+                            q = new Program.QUEUE();
+                            q.STR[0] = u.k.human.p.name;
+                            q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 1;
                             belore_same_partner.k.human.al_set.Add(q);
 
@@ -2984,6 +3040,7 @@ namespace 家系
                             c05.u2 = ou;
                             o.al_connect.Add(c05);
 
+                            o.親 = true;
                             o.親NO = v.no;
                             o.nt = v;
                             line = new Program.DRAW_LINE();
@@ -3098,6 +3155,9 @@ namespace 家系
                         q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 3;
                         u.k.human.al_set.Add(q);
+                        q = new Program.QUEUE();
+                        q.STR[0] = ou.k.human.p.name;
+                        q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 1;
                         belore_same_partner.k.human.al_set.Add(q);
 
@@ -3106,6 +3166,9 @@ namespace 家系
                         q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 3;
                         ou.k.human.al_set.Add(q);
+                        q = new Program.QUEUE();
+                        q.STR[0] = u.k.human.p.name;
+                        q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 1;
                         belore_same_partner.k.human.al_set.Add(q);
 
