@@ -17,7 +17,8 @@ namespace 家系
             float i_new = 0;
             float i_old = 0;
 
-            System.Drawing.Graphics objGrap = 表示PB.CreateGraphics();		// 最大文字サイズ算出
+            using (System.Drawing.Graphics objGrap = 表示PB.CreateGraphics())		// 最大文字サイズ算出
+            {
 
             Program.L l_ = Program.L.GetInstance();
 
@@ -394,6 +395,7 @@ namespace 家系
             else
             {
                 b_ON = false;
+            }
             }
         }
 
