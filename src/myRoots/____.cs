@@ -717,6 +717,7 @@ namespace 家系
             if (l.血統_st_PrinterName == 血統表Doc.PrinterSettings.PrinterName) {
                 Get_PaperSizes();
                 i_pos = 0;
+                l.血統_i_PaperSize_pos = -1;
                 foreach (PaperSize paper in l.血統_al_paper) {
                     if (paper.PaperName == l.血統_papersize.PaperName) {
                         l.血統_i_PaperSize_pos = i_pos;
@@ -941,6 +942,7 @@ namespace 家系
             }
             catch (Exception ex) {
                 DialogResult r = MessageBox.Show("例外が発生しました。\n例外の発生源："+ex.StackTrace+"\n例外の内容："+ex.Message,"エラー", MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                s_print = false;
             }
 
         }
@@ -977,6 +979,7 @@ namespace 家系
             }
             catch (Exception ex) {
                 DialogResult r = MessageBox.Show("例外が発生しました。\n例外の発生源："+ex.StackTrace+"\n例外の内容："+ex.Message,"エラー", MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                s_print = false;
             }
         }
 
@@ -1030,6 +1033,7 @@ namespace 家系
                      }
 
                      i_pos=0;
+                     l.血統_i_PaperSize_pos       = -1;
                      foreach (PaperSize paper in l.血統_al_paper) {
                          if (paper.PaperName == printDialog1.PrinterSettings.DefaultPageSettings.PaperSize.PaperName) {
                              l.血統_papersize             = paper;
@@ -1043,6 +1047,7 @@ namespace 家系
             }
             catch (Exception ex) {
                 DialogResult r = MessageBox.Show("例外が発生しました。\n例外の発生源："+ex.StackTrace+"\n例外の内容："+ex.Message,"エラー", MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                s_print = false;
             }
         }
 

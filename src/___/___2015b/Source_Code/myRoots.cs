@@ -464,27 +464,30 @@ namespace 家系
 
                 if (pageSetupDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    i_margin = (int)(家系図Doc.DefaultPageSettings.Margins.Left * 2.54);
-                    家系図Doc.DefaultPageSettings.Margins.Left = i_margin; 
-                    i_margin = (int)(家系図Doc.DefaultPageSettings.Margins.Right * 2.54); 
-                    家系図Doc.DefaultPageSettings.Margins.Right = i_margin; 
-                    i_margin = (int)(家系図Doc.DefaultPageSettings.Margins.Top * 2.54); 
-                    家系図Doc.DefaultPageSettings.Margins.Top = i_margin; 
-                    i_margin = (int)(家系図Doc.DefaultPageSettings.Margins.Bottom * 2.54); 
-                    家系図Doc.DefaultPageSettings.Margins.Bottom = i_margin;
-
-                    if (pageSetupDialog1.PrinterSettings.DefaultPageSettings.PaperSize.Kind == PaperKind.Custom)
+                    if (Environment.OSVersion.Platform != PlatformID.Unix)//Mono の PageSetupDialog は余白を 1/100 インチのまま返す
                     {
-                        s_custom_width = (int)pageSetupDialog1.PrinterSettings.DefaultPageSettings.PrintableArea.Width;
-                        s_custom_height = (int)pageSetupDialog1.PrinterSettings.DefaultPageSettings.PrintableArea.Height;
+                        i_margin = (int)(家系図Doc.DefaultPageSettings.Margins.Left * 2.54);
+                        家系図Doc.DefaultPageSettings.Margins.Left = i_margin; 
+                        i_margin = (int)(家系図Doc.DefaultPageSettings.Margins.Right * 2.54); 
+                        家系図Doc.DefaultPageSettings.Margins.Right = i_margin; 
+                        i_margin = (int)(家系図Doc.DefaultPageSettings.Margins.Top * 2.54); 
+                        家系図Doc.DefaultPageSettings.Margins.Top = i_margin; 
+                        i_margin = (int)(家系図Doc.DefaultPageSettings.Margins.Bottom * 2.54); 
+                        家系図Doc.DefaultPageSettings.Margins.Bottom = i_margin;
                     }
 
-                    if (pageSetupDialog1.PrinterSettings.DefaultPageSettings.Landscape == true)
+                    if (pageSetupDialog1.PageSettings.PaperSize.Kind == PaperKind.Custom)
+                    {
+                        s_custom_width = (int)pageSetupDialog1.PageSettings.PrintableArea.Width;
+                        s_custom_height = (int)pageSetupDialog1.PageSettings.PrintableArea.Height;
+                    }
+
+                    if (pageSetupDialog1.PageSettings.Landscape == true)
                         s_L.b_tate = false;
                     else
                         s_L.b_tate = true;
 
-                    string st_PaperName = pageSetupDialog1.PrinterSettings.DefaultPageSettings.PaperSize.PaperName;
+                    string st_PaperName = pageSetupDialog1.PageSettings.PaperSize.PaperName;
 
                     if (家系図Doc.PrinterSettings.PrinterName != s_L.st_PrinterName)
                     {
@@ -522,7 +525,7 @@ namespace 家系
 
                     if (s_L.i_PaperSize_pos != -1)
                     {
-                        家系図Doc.DefaultPageSettings = pageSetupDialog1.PrinterSettings.DefaultPageSettings;
+                        家系図Doc.DefaultPageSettings = pageSetupDialog1.PageSettings;
 
                         if (s_表示条件 != null)
                         {
@@ -613,6 +616,8 @@ namespace 家系
 
             s_print = true;
 
+            try
+            {
             if (s_L.st_PrinterName != "" &&
                 s_L.i_PaperSize_pos != -1)
             {
@@ -651,6 +656,7 @@ namespace 家系
                 家系図Doc.Print();
                 家系図Doc.PrintController = pc;
 
+                string st_前プリンタ名 = s_L.st_PrinterName;
                 s_L.st_PrinterName = printDialog1.PrinterSettings.PrinterName;
 
                 if (家系図Doc.DefaultPageSettings.Landscape == true)
@@ -658,13 +664,14 @@ namespace 家系
                 else
                     s_L.b_tate = true;
 
-                if (printDialog1.PrinterSettings.PrinterName != s_L.st_PrinterName)
+                if (printDialog1.PrinterSettings.PrinterName != st_前プリンタ名)
                 {
                     s_L.st_PrinterName = printDialog1.PrinterSettings.PrinterName;
                     Reset_Printer();
                 }
 
                 int i = 0;
+                s_L.i_PaperSize_pos = -1;
 
                 foreach (PaperSize ps in s_L.al_paper)
                 {
@@ -697,6 +704,14 @@ namespace 家系
                     Draw();
             }
             s_print = false;
+            }
+            catch (Exception err)
+            {
+                DialogResult res = MessageBox.Show("例外が発生しました。\n"
+                + "例外の発生源：" + err.StackTrace + "\n" + "例外の内容：" + err.Message, "エラー",
+                MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                s_print = false;
+            }
         }
 
         #endregion
@@ -990,6 +1005,7 @@ namespace 家系
             {
                 Get_PaperSizes();
                 i = 0;
+                s_L.i_PaperSize_pos = -1;
                 foreach (PaperSize ps in s_L.al_paper)
                 {
                     if (ps.PaperName == s_L.papersize.PaperName)
