@@ -33,6 +33,7 @@ namespace 家系
 					System.Windows.Forms.DialogResult f_dr = MessageBox.Show("付随情報NOが 数字(1～25)以外です。","エラー");
 					return;
 				}
+				s_付随_no = f_i;
 			}
 
 			//列
