@@ -73,7 +73,7 @@ namespace 家系
                 if (al_relation.Count <= 1)
                 {
                     bool b_hit = false;
-                    k = (Program.KINSHIP)al_relation[0];
+                    k = (al_relation.Count == 0) ? ko.k : (Program.KINSHIP)al_relation[0];
 
                     //中心座標を求める
                     pos_oya.X = oya.p_center.X;
@@ -449,7 +449,7 @@ namespace 家系
             Program.DRAW_UNIT_DIRECT_N_GET(lvl3.level, oya.p_center.X, org_, al);
 
             // 養子を加える
-            for (pos = 0; pos < len; pos++)
+            for (pos = 0; pos < org_.Length; pos++)
             {
                 u = (Program.DRAW_UNIT)al[pos];
                 if (al_relation.Count == 0)
