@@ -162,8 +162,8 @@ namespace 家系
 				{
 					if (this.s_custom_width != 0)
 					{
-						this.家系図Doc.PrinterSettings.DefaultPageSettings.PaperSize = new PaperSize(l.papersize.PaperName, s_custom_width, s_custom_height);
-						this.家系図Doc.PrinterSettings.DefaultPageSettings.PaperSize.RawKind = pos;
+						this.家系図Doc.DefaultPageSettings.PaperSize = new PaperSize(l.papersize.PaperName, s_custom_width, s_custom_height);
+						this.家系図Doc.DefaultPageSettings.PaperSize.RawKind = pos;
 					}
 				}
  			}

@@ -737,8 +737,8 @@ namespace 家系
                 else               血統表Doc.DefaultPageSettings.Landscape  = true;
                 if (l.血統_papersize.Kind == PaperKind.Custom) {
                     if (s_custom_width != 0) {
-                        血統表Doc.PrinterSettings.DefaultPageSettings.PaperSize = new PaperSize(l.血統_papersize.PaperName,  s_custom_width,  s_custom_height);
-                        血統表Doc.PrinterSettings.DefaultPageSettings.PaperSize.RawKind   = i_pos;
+                        血統表Doc.DefaultPageSettings.PaperSize = new PaperSize(l.血統_papersize.PaperName,  s_custom_width,  s_custom_height);
+                        血統表Doc.DefaultPageSettings.PaperSize.RawKind   = i_pos;
                     }
                 }
 
@@ -1005,8 +1005,8 @@ namespace 家系
                      else               血統表Doc.DefaultPageSettings.Landscape  = true;
                      if (l.血統_papersize.Kind == PaperKind.Custom) {
                          if (s_custom_width != 0) {
-                             血統表Doc.PrinterSettings.DefaultPageSettings.PaperSize           = new PaperSize(l.血統_papersize.PaperName,  s_custom_width,  s_custom_height);
-                             血統表Doc.PrinterSettings.DefaultPageSettings.PaperSize.RawKind   = i_pos;
+                             血統表Doc.DefaultPageSettings.PaperSize           = new PaperSize(l.血統_papersize.PaperName,  s_custom_width,  s_custom_height);
+                             血統表Doc.DefaultPageSettings.PaperSize.RawKind   = i_pos;
                          }
                      }
                  }

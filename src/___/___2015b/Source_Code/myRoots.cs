@@ -633,9 +633,9 @@ namespace 家系
                 {
                     if (s_custom_width != 0)
                     {
-                        家系図Doc.PrinterSettings.DefaultPageSettings.PaperSize
+                        家系図Doc.DefaultPageSettings.PaperSize
                         = new PaperSize(s_L.papersize.PaperName, s_custom_width, s_custom_height);
-                        家系図Doc.PrinterSettings.DefaultPageSettings.PaperSize.RawKind = i_kind;
+                        家系図Doc.DefaultPageSettings.PaperSize.RawKind = i_kind;
                     }
                 }
             }
@@ -1038,9 +1038,9 @@ namespace 家系
                 {
                     if (s_custom_width != 0)
                     {
-                        家系図Doc.PrinterSettings.DefaultPageSettings.PaperSize
+                        家系図Doc.DefaultPageSettings.PaperSize
                         = new PaperSize(s_L.papersize.PaperName, s_custom_width, s_custom_height);
-                        家系図Doc.PrinterSettings.DefaultPageSettings.PaperSize.RawKind = i_kind;
+                        家系図Doc.DefaultPageSettings.PaperSize.RawKind = i_kind;
                     }
                 }
             }
