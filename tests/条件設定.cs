@@ -26,6 +26,23 @@ namespace 家系.Tests
             s.Close();
         }
 
+        // J24: 主人公に添え字があっても、個人名CB はその人を選んで開く
+        [Fact]
+        public void 添え字のある主人公()
+        {
+            myRoots f = 共通.主画面();
+            Program.L l = Program.L.GetInstance();
+            Program.PERSONAL 健 = 共通.人(l, "山田健");
+            健.p.org_name = "山田健(2)";
+            健.p.suffix = 2;
+            l.personal.COPY(健);
+            Assert.Empty(共通.箱(() => 共通.呼ぶ(f, "条件設定SL_Click", f, EventArgs.Empty)));
+            ComboBox cb = 共通.欄<ComboBox>(f.s_表示条件, "個人名CB");
+            Assert.Contains("山田健(2)", cb.Items.Cast<string>());
+            Assert.Equal("山田健", cb.Text);
+            f.s_表示条件.Close();
+        }
+
         // J25: 個人名CB に打った前方一致で絞り込み、選んだ人を主人公にする
         [Fact]
         public void J25_主人公の指定()

@@ -304,7 +304,6 @@ namespace 家系
 		public void 表示条件設定()
 		{
 
-			string st1;
 			Program.L l = Program.L.GetInstance();
 
 			myRoots.s_Form_家系図.Get_PaperSizes();
@@ -322,9 +321,7 @@ namespace 家系
 
 			if(l.personal.p.org_name != "")
 			{
-				st1 = l.personal.p.org_name;
-				if(l.personal.p.suffix != 0) st1 = st1 + "(" + Convert.ToString(l.personal.p.suffix) + ")";
-				個人名CB.Text = st1;
+				個人名CB.Text = l.personal.p.name;
 			}
 			set_個人名CB();
 
