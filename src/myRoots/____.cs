@@ -898,23 +898,25 @@ namespace 家系
                 pageSetupDialog1.Document      = 血統表Doc;
                 if (pageSetupDialog1.ShowDialog()==DialogResult.OK) {
 
-                    i_pos = (int)(血統表Doc.DefaultPageSettings.Margins.Left*2.54);
-                    血統表Doc.DefaultPageSettings.Margins.Left     = i_pos;
-                    i_pos = (int)(血統表Doc.DefaultPageSettings.Margins.Right*2.54);
-                    血統表Doc.DefaultPageSettings.Margins.Right    = i_pos;
-                    i_pos = (int)(血統表Doc.DefaultPageSettings.Margins.Top*2.54);
-                    血統表Doc.DefaultPageSettings.Margins.Top      = i_pos;
-                    i_pos = (int)(血統表Doc.DefaultPageSettings.Margins.Bottom*2.54);
-                    血統表Doc.DefaultPageSettings.Margins.Bottom   = i_pos;
-
-                    if (pageSetupDialog1.PrinterSettings.DefaultPageSettings.PaperSize.Kind == PaperKind.Custom) {
-                        s_custom_width    = (int)pageSetupDialog1.PrinterSettings.DefaultPageSettings.PrintableArea.Width;
-                        s_custom_height   = (int)pageSetupDialog1.PrinterSettings.DefaultPageSettings.PrintableArea.Height;
+                    if (Environment.OSVersion.Platform != PlatformID.Unix) {//Mono の PageSetupDialog は余白を 1/100 インチのまま返す
+                        i_pos = (int)(血統表Doc.DefaultPageSettings.Margins.Left*2.54);
+                        血統表Doc.DefaultPageSettings.Margins.Left     = i_pos;
+                        i_pos = (int)(血統表Doc.DefaultPageSettings.Margins.Right*2.54);
+                        血統表Doc.DefaultPageSettings.Margins.Right    = i_pos;
+                        i_pos = (int)(血統表Doc.DefaultPageSettings.Margins.Top*2.54);
+                        血統表Doc.DefaultPageSettings.Margins.Top      = i_pos;
+                        i_pos = (int)(血統表Doc.DefaultPageSettings.Margins.Bottom*2.54);
+                        血統表Doc.DefaultPageSettings.Margins.Bottom   = i_pos;
                     }
-                    if (pageSetupDialog1.PrinterSettings.DefaultPageSettings.Landscape)  l.血統_b_tate    = false;
+
+                    if (pageSetupDialog1.PageSettings.PaperSize.Kind == PaperKind.Custom) {
+                        s_custom_width    = (int)pageSetupDialog1.PageSettings.PrintableArea.Width;
+                        s_custom_height   = (int)pageSetupDialog1.PageSettings.PrintableArea.Height;
+                    }
+                    if (pageSetupDialog1.PageSettings.Landscape)  l.血統_b_tate    = false;
                     else                                                              l.血統_b_tate    = true;
 
-                    st    = pageSetupDialog1.PrinterSettings.DefaultPageSettings.PaperSize.PaperName;
+                    st    = pageSetupDialog1.PageSettings.PaperSize.PaperName;
                     if (血統表Doc.PrinterSettings.PrinterName != l.st_PrinterName) {
                         l.血統_st_PrinterName      = pageSetupDialog1.PrinterSettings.PrinterName;
                         Reset_Printer();
@@ -935,7 +937,7 @@ namespace 家系
                     }
 
                     if (l.血統_i_PaperSize_pos!=-1) {
-                        血統表Doc.DefaultPageSettings  = pageSetupDialog1.PrinterSettings.DefaultPageSettings;
+                        血統表Doc.DefaultPageSettings  = pageSetupDialog1.PageSettings;
                     }
                 }
                 s_print = false;
@@ -1024,7 +1026,6 @@ namespace 家系
                     血統表Doc.Print();
                     血統表Doc.PrintController = pc;
 
-                     l.血統_st_PrinterName      = printDialog1.PrinterSettings.PrinterName;
                      if (血統表Doc.DefaultPageSettings.Landscape)  l.血統_b_tate    = false;
                      else                                         l.血統_b_tate    = true;
                      if (printDialog1.PrinterSettings.PrinterName != l.血統_st_PrinterName) {
@@ -1058,7 +1059,10 @@ namespace 家系
                 e.HasMorePages  = true;
                 s_i_page ++;
             }
-            else                         e.HasMorePages  = false;
+            else {
+                e.HasMorePages  = false;
+                s_i_page = s_i_page_max = 0;
+            }
         }
 
         private void データクリアL_MouseEnter(object sender, System.EventArgs e)
