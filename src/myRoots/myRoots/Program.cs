@@ -19,7 +19,7 @@ namespace 家系
         private struct SHFILEINFO
         {
             public nint hIcon;                    // アイコンのハンドル
-            public nint iIcon;                    // アイコンのIndex
+            public int iIcon;                    // アイコンのIndex
             public uint dwAttributes;           // フォルダ属性
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public string szDisplayName;        // ファイル名
