@@ -469,6 +469,7 @@ namespace 家系
 					st=st.Substring(ix+1);
 					Size size = 文字列大きさ(myG,st,f);
 					while(true){
+						size=文字列大きさ(myG,st,f);
 						if(r.Width<size.Width){
 							if(f.Size>6){
 								f=new Font("MS UI Gothic",f.Size-1,FontStyle.Regular);
