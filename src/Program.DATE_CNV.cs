@@ -390,7 +390,7 @@ namespace 家系
             public short         kind;
             public DRAW_UNIT     u1;
             public DRAW_UNIT     u2;
-            public enum conect_kind
+            public enum connect_kind
             {
                 U親子線 = 3,    // 親の横から子へ
                 下側線 = 4,

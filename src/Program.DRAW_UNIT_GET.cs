@@ -224,8 +224,8 @@ namespace 家系
                 
                 foreach(DRAW_CONNECT cc in u1.al_connect)
                 {
-                    if((cc.kind != (int)DRAW_CONNECT.conect_kind.U親子線) && 
-                       (cc.kind != (int)DRAW_CONNECT.conect_kind.T親子線) )
+                    if((cc.kind != (int)DRAW_CONNECT.connect_kind.U親子線) && 
+                       (cc.kind != (int)DRAW_CONNECT.connect_kind.T親子線) )
                        continue;
                     
                     if(n > cc.u1.p_center.X)
@@ -270,8 +270,8 @@ namespace 家系
                 //--------------------------------------------------------
                 foreach(DRAW_CONNECT cc in u1.al_connect)
                 {
-                    if(( cc.kind != (int)DRAW_CONNECT.conect_kind.U親子線)
-                       && (cc.kind != (int)DRAW_CONNECT.conect_kind.T親子線) )
+                    if(( cc.kind != (int)DRAW_CONNECT.connect_kind.U親子線)
+                       && (cc.kind != (int)DRAW_CONNECT.connect_kind.T親子線) )
                        continue;
 
                     if( n < cc.u1.p_center.X )
@@ -638,9 +638,9 @@ namespace 家系
                     //-----------------------------------------------
                     foreach(DRAW_CONNECT cpp in pp.al_connect)
                     {
-                        if((cpp.kind != 	(int)DRAW_CONNECT.conect_kind.破線) &&
-                            (cpp.kind != 	(int)DRAW_CONNECT.conect_kind.Ｙ線) &&
-                            (cpp.kind != 	(int)DRAW_CONNECT.conect_kind.下側線) 
+                        if((cpp.kind != 	(int)DRAW_CONNECT.connect_kind.破線) &&
+                            (cpp.kind != 	(int)DRAW_CONNECT.connect_kind.Ｙ線) &&
+                            (cpp.kind != 	(int)DRAW_CONNECT.connect_kind.下側線) 
                                 )
                            continue;
 
@@ -763,9 +763,9 @@ namespace 家系
                     //-----------------------------------------------
                     foreach(DRAW_CONNECT cc in pp.al_connect)
                     {
-                        if((cc.kind != 	(int)DRAW_CONNECT.conect_kind.破線) &&
-                            (cc.kind != 	(int)DRAW_CONNECT.conect_kind.Ｙ線) &&
-                            (cc.kind != 	(int)DRAW_CONNECT.conect_kind.下側線) )
+                        if((cc.kind != 	(int)DRAW_CONNECT.connect_kind.破線) &&
+                            (cc.kind != 	(int)DRAW_CONNECT.connect_kind.Ｙ線) &&
+                            (cc.kind != 	(int)DRAW_CONNECT.connect_kind.下側線) )
                             continue;
 
                         if(cc.u1 != null)
@@ -836,7 +836,7 @@ namespace 家系
         static public void DRAW_UNIT_PULL_RIGHT(DRAW_UNIT u, int value,ArrayList al_島)
         {
             int            i, j, lv = -1, as2 = -1;
-            DRAW_LEVEL     total, tota2, tota3;
+            DRAW_LEVEL     total, total2, total3;
             DRAW_UNIT     pp, pp2, pp3;
             QUEUE        qu = default(QUEUE);
 
@@ -865,14 +865,14 @@ namespace 家系
             total = (DRAW_LEVEL) l.al_level[lv];
 
             if(lv < 2)
-                tota2 = null;
+                total2 = null;
             else
-                tota2 = (DRAW_LEVEL) l.al_level[lv - 2];
+                total2 = (DRAW_LEVEL) l.al_level[lv - 2];
 
             if(lv >= l.al_level.Count - 2)
-                tota3 = null;
+                total3 = null;
             else
-                tota3 = (DRAW_LEVEL) l.al_level[lv + 2];
+                total3 = (DRAW_LEVEL) l.al_level[lv + 2];
 
             for(i=0 ;i< as2 ; i++)
             {

@@ -141,7 +141,7 @@ namespace 家系
 
             public int i_HorizontalScrollBarHeight = SystemInformation.HorizontalScrollBarHeight;
             public int i_VerticalScrollBarWidth = SystemInformation.VerticalScrollBarWidth;
-            public string s001 = "myRoots";
+            public string st_題名 = "myRoots";
             public ArrayList al_元号 = new ArrayList();
             public bool b_和暦表示 = false;
             public int i_前回データ数 = 0;

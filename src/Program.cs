@@ -170,7 +170,7 @@ namespace 家系
                 if (l.st_ERR != null) return;
 
                 l.st_INIFILE_PATH = "";
-                Get_ini_Flles();
+                Get_ini_Files();
                 if (l.al_ini_Files.Count == 0) return;
                 if (l.al_ini_Files.Count == 1)
                 {
@@ -185,7 +185,7 @@ namespace 家系
                     sql.ShowDialog();
                     if (l.b_stop) return;
                 }
-                Get_ini_Flle();
+                Get_ini_File();
                 if (l.st_ERR != null) return;
 
                 if (l.al_PERSONAL.Count > 0)

@@ -6,7 +6,7 @@ namespace 家系
 {
     public static partial class Program
     {
-        public static void Get_ini_Flle()
+        public static void Get_ini_File()
         {
             int i32_tmp1, i32_tmp2, i32_tmp3, i32_tmp4;
             float f_tmp1 = 0;

@@ -1272,7 +1272,7 @@ namespace 家系
         ///	<summary>
         ///	APPパスを調べる。その配下の*.iniを対象。
         ///	</summary>
-        public static void Get_ini_Flles()
+        public static void Get_ini_Files()
         {
             string dirpath;
             L l = L.GetInstance();

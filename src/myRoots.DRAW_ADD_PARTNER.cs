@@ -24,7 +24,7 @@ namespace 家系
             Color cl;
             Program.DRAW_LEVEL draw_level, draw_level_N1, draw_level_N2;
             Program.DRAW_UNIT o, ou, v, labelid
-                , belore_same_partner = new Program.DRAW_UNIT()
+                , before_same_partner = new Program.DRAW_UNIT()
                 , after_same_partner = new Program.DRAW_UNIT()
                 ;
             Program.DRAW_SIDES s, ss;
@@ -82,7 +82,7 @@ namespace 家系
                         i = 2;
                         if (sisters.Count != 0)
                         {
-                            Program.DRAW_UNIT_SPAN_LOWER(u, -1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                            Program.DRAW_UNIT_SPAN_LOWER(u, -1, ref left, ref before_same_partner, ref right, ref after_same_partner);
                             if (right == int.MinValue)
                                 i = 3;
                         }
@@ -92,7 +92,7 @@ namespace 家系
                         i = 1;
                         if (sisters.Count != 0)
                         {
-                            Program.DRAW_UNIT_SPAN_LOWER(u, 1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                            Program.DRAW_UNIT_SPAN_LOWER(u, 1, ref left, ref before_same_partner, ref right, ref after_same_partner);
                             if (right == int.MinValue)
                                 i = 3;
                         }
@@ -107,7 +107,7 @@ namespace 家系
                         i = 1;
                         if (sisters.Count != 0)
                         {
-                            Program.DRAW_UNIT_SPAN_LOWER(u, 1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                            Program.DRAW_UNIT_SPAN_LOWER(u, 1, ref left, ref before_same_partner, ref right, ref after_same_partner);
                             if (right == int.MinValue)
                                 i = 3;
                         }
@@ -117,7 +117,7 @@ namespace 家系
                         i = 2;
                         if (sisters.Count != 0)
                         {
-                            Program.DRAW_UNIT_SPAN_LOWER(u, -1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                            Program.DRAW_UNIT_SPAN_LOWER(u, -1, ref left, ref before_same_partner, ref right, ref after_same_partner);
                             if (right == int.MinValue)
                                 i = 3;
                         }
@@ -305,7 +305,7 @@ namespace 家系
                     /*
                      *  ISSUE
                      */
-                    Program.DRAW_UNIT_SPAN_LOWER(v, 1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                    Program.DRAW_UNIT_SPAN_LOWER(v, 1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                     if (left == int.MaxValue && right == int.MinValue)
                         goto SPAN_NUKA;
@@ -425,7 +425,7 @@ namespace 家系
                             u.b_lock = true;
                             v.b_lock = true;
                             ou.b_lock = true;
-                            Program.DRAW_UNIT_SPAN_LOWER(v, 1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                            Program.DRAW_UNIT_SPAN_LOWER(v, 1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                             n = 0;
                             for (j = 0; j < sisters.Count - 1; j++)
@@ -509,8 +509,8 @@ namespace 家系
                                             }
                                         }
 
-                                        if (belore_same_partner != null)
-                                            belore_same_partner.b_lock9 = true;
+                                        if (before_same_partner != null)
+                                            before_same_partner.b_lock9 = true;
 
                                         foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
                                         {
@@ -527,8 +527,8 @@ namespace 家系
                                     {
                                         dP.X = center_R.X - right;
 
-                                        if (belore_same_partner != null)
-                                            belore_same_partner.b_lock9 = true;
+                                        if (before_same_partner != null)
+                                            before_same_partner.b_lock9 = true;
 
                                         foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
                                         {
@@ -632,10 +632,10 @@ namespace 家系
                                         after_same_partner.b_lock9 = true;
 
                                     foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
-                                        if (v_temp.p_center.X > belore_same_partner.p_center.X)
+                                        if (v_temp.p_center.X > before_same_partner.p_center.X)
                                             v_temp.b_lock9 = true;
 
-                                    Program.DRAW_UNIT_SHIFT_LEFT(belore_same_partner, dP.X);
+                                    Program.DRAW_UNIT_SHIFT_LEFT(before_same_partner, dP.X);
                                     continue;
                                 }//if (center_L.X < left)
 
@@ -885,13 +885,13 @@ namespace 家系
                     }
                     k3 = (Program.KINSHIP)sisters[0];
                     if (left != int.MinValue
-                        && belore_same_partner != null
-                        && belore_same_partner.k != null
-                        && k3.human.p.name == belore_same_partner.k.human.p.name
-                        && k3.human.p.suffix == belore_same_partner.k.human.p.suffix
+                        && before_same_partner != null
+                        && before_same_partner.k != null
+                        && k3.human.p.name == before_same_partner.k.human.p.name
+                        && k3.human.p.suffix == before_same_partner.k.human.p.suffix
                     )
                     {
-                        if (belore_same_partner.al_top.Count > 0)
+                        if (before_same_partner.al_top.Count > 0)
                             goto FIXED;
                         if (sisters.Count == 1)
                         {
@@ -902,25 +902,25 @@ namespace 家系
                             c131.side = 3;
                             c131.displace = p_left;
                             c131.kind = 3;
-                            c131.u1 = belore_same_partner;
+                            c131.u1 = before_same_partner;
                             ou.al_connect.Add(c131);
 
                             c132 = new Program.DRAW_CONNECT();
                             c132.side = 1;
                             c132.displace = p_right;
                             c132.kind = 3;
-                            c132.u1 = belore_same_partner;
+                            c132.u1 = before_same_partner;
                             u.al_connect.Add(c132);
 
                             p_top = Program.DRAW_POINT_TOP_GET(
-                                belore_same_partner
+                                before_same_partner
                             );
 
                             c133 = new Program.DRAW_CONNECT();
                             c133.side = 0;
                             c133.displace = p_top;
                             c133.kind = 7;
-                            belore_same_partner.al_connect.Add(c133);
+                            before_same_partner.al_connect.Add(c133);
 
                             if (u.p_center.X < ou.p_center.X)
                             {
@@ -937,19 +937,19 @@ namespace 家系
                                 u.i_左子数 = sisters.Count;
                             }
 
-                            belore_same_partner.親 = true;
-                            belore_same_partner.親NO = v.no;
-                            belore_same_partner.nt = v;
+                            before_same_partner.親 = true;
+                            before_same_partner.親NO = v.no;
+                            before_same_partner.nt = v;
                             line = new Program.DRAW_LINE();
                             line.upper_no = v.no;
                             line.upper_pos = p_bottom;
-                            line.lower_no = belore_same_partner.no;
+                            line.lower_no = before_same_partner.no;
                             line.lower_pos = p_top;
                             line.kind = 1;
                             draw_level_N1.al_line.Add(line);
 
                             c134 = new Program.DRAW_CONNECT();
-                            c134.u1 = belore_same_partner;
+                            c134.u1 = before_same_partner;
                             c134.side = 2;
                             c134.displace = 0;
                             c134.kind = 9;
@@ -964,7 +964,7 @@ namespace 家系
                             q.STR[0] = ou.k.human.p.name;
                             q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 1;
-                            belore_same_partner.k.human.al_set.Add(q);
+                            before_same_partner.k.human.al_set.Add(q);
 
                             q = new Program.QUEUE();
                             q.STR[0] = u.k.human.p.name;
@@ -975,11 +975,11 @@ namespace 家系
                             q.STR[0] = u.k.human.p.name;
                             q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 1;
-                            belore_same_partner.k.human.al_set.Add(q);
+                            before_same_partner.k.human.al_set.Add(q);
 
                             q = new Program.QUEUE();
-                            q.STR[0] = belore_same_partner.k.human.p.name;
-                            q.INT[0] = belore_same_partner.k.human.p.suffix;
+                            q.STR[0] = before_same_partner.k.human.p.name;
+                            q.INT[0] = before_same_partner.k.human.p.suffix;
                             q.INT[1] = 2;
                             u.k.human.al_set.Add(q);
                             ou.k.human.al_set.Add(q);
@@ -997,7 +997,7 @@ namespace 家系
                             u.b_lock = true;
                             v.b_lock = true;
                             ou.b_lock = true;
-                            Program.DRAW_UNIT_SPAN_LOWER(v, 1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                            Program.DRAW_UNIT_SPAN_LOWER(v, 1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                             n = 0;
                             for (j = 1; j < sisters.Count; j++)
@@ -1081,8 +1081,8 @@ namespace 家系
                                             }
                                         }
 
-                                        if (belore_same_partner != null)
-                                            belore_same_partner.b_lock9 = true;
+                                        if (before_same_partner != null)
+                                            before_same_partner.b_lock9 = true;
 
                                         foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
                                         {
@@ -1099,8 +1099,8 @@ namespace 家系
                                     {
                                         dP.X = center_R.X - right;
 
-                                        if (belore_same_partner != null)
-                                            belore_same_partner.b_lock9 = true;
+                                        if (before_same_partner != null)
+                                            before_same_partner.b_lock9 = true;
 
                                         foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
                                         {
@@ -1204,10 +1204,10 @@ namespace 家系
                                         after_same_partner.b_lock9 = true;
 
                                     foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
-                                        if (v_temp.p_center.X > belore_same_partner.p_center.X)
+                                        if (v_temp.p_center.X > before_same_partner.p_center.X)
                                             v_temp.b_lock9 = true;
 
-                                    Program.DRAW_UNIT_SHIFT_LEFT(belore_same_partner, dP.X);
+                                    Program.DRAW_UNIT_SHIFT_LEFT(before_same_partner, dP.X);
                                     continue;
                                 }//if (center_L.X < left)
 
@@ -1374,25 +1374,25 @@ namespace 家系
                         c121.side = 3;
                         c121.displace = p_left;
                         c121.kind = 3;
-                        c121.u1 = belore_same_partner;
+                        c121.u1 = before_same_partner;
                         ou.al_connect.Add(c121);
 
                         c122 = new Program.DRAW_CONNECT();
                         c122.side = 1;
                         c122.displace = p_right;
                         c122.kind = 3;
-                        c122.u1 = belore_same_partner;
+                        c122.u1 = before_same_partner;
                         u.al_connect.Add(c122);
 
                         p_top = Program.DRAW_POINT_TOP_GET(
-                            belore_same_partner
+                            before_same_partner
                         );
 
                         c123 = new Program.DRAW_CONNECT();
                         c123.side = 0;
                         c123.displace = p_top;
                         c123.kind = 7;
-                        belore_same_partner.al_connect.Add(c123);
+                        before_same_partner.al_connect.Add(c123);
 
                         if (u.p_center.X < ou.p_center.X)
                         {
@@ -1409,20 +1409,20 @@ namespace 家系
                             u.i_左子数 = sisters.Count;
                         }
 
-                        belore_same_partner.親 = true;
-                        belore_same_partner.親NO = v.no;
-                        belore_same_partner.nt = v;
+                        before_same_partner.親 = true;
+                        before_same_partner.親NO = v.no;
+                        before_same_partner.nt = v;
 
                         line = new Program.DRAW_LINE();
                         line.upper_no = v.no;
                         line.upper_pos = p_bottom;
-                        line.lower_no = belore_same_partner.no;
+                        line.lower_no = before_same_partner.no;
                         line.lower_pos = p_top;
                         line.kind = 1;
                         draw_level_N1.al_line.Add(line);
 
                         c124 = new Program.DRAW_CONNECT();
-                        c124.u1 = belore_same_partner;
+                        c124.u1 = before_same_partner;
                         c124.side = 2;
                         c124.displace = 0;
                         c124.kind = 9;
@@ -1437,7 +1437,7 @@ namespace 家系
                         q.STR[0] = ou.k.human.p.name;
                         q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 1;
-                        belore_same_partner.k.human.al_set.Add(q);
+                        before_same_partner.k.human.al_set.Add(q);
 
                         q = new Program.QUEUE();
                         q.STR[0] = u.k.human.p.name;
@@ -1448,11 +1448,11 @@ namespace 家系
                         q.STR[0] = u.k.human.p.name;
                         q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 1;
-                        belore_same_partner.k.human.al_set.Add(q);
+                        before_same_partner.k.human.al_set.Add(q);
 
                         q = new Program.QUEUE();
-                        q.STR[0] = belore_same_partner.k.human.p.name;
-                        q.INT[0] = belore_same_partner.k.human.p.suffix;
+                        q.STR[0] = before_same_partner.k.human.p.name;
+                        q.INT[0] = before_same_partner.k.human.p.suffix;
                         q.INT[1] = 2;
                         u.k.human.al_set.Add(q);
                         ou.k.human.al_set.Add(q);
@@ -1475,7 +1475,7 @@ namespace 家系
                         u.b_lock = true;
                         v.b_lock = true;
                         ou.b_lock = true;
-                        Program.DRAW_UNIT_SPAN_LOWER(v, 1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                        Program.DRAW_UNIT_SPAN_LOWER(v, 1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                         n = 0;
                         for (j = 0; j < sisters.Count; j++)
@@ -1678,9 +1678,9 @@ namespace 家系
                                     if (v_temp.p_center.X > u.p_center.X)
                                         v_temp.b_lock9 = true;
                                 foreach (Program.DRAW_UNIT v_temp in draw_level_N2.al_assign)
-                                    if (v_temp.p_center.X > belore_same_partner.p_center.X)
+                                    if (v_temp.p_center.X > before_same_partner.p_center.X)
                                         v_temp.b_lock9 = true;
-                                Program.DRAW_UNIT_SHIFT_LEFT(belore_same_partner, dP.X);
+                                Program.DRAW_UNIT_SHIFT_LEFT(before_same_partner, dP.X);
                                 continue;
                             }//if (center_L.X < left)
 
@@ -2016,7 +2016,7 @@ namespace 家系
                     /*
                      *  ISSUE
                      */
-                    Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                    Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                     if (left == int.MaxValue && right == int.MinValue)
                         goto SPAN_NUKA;
@@ -2134,7 +2134,7 @@ namespace 家系
                             u.b_lock = true;
                             v.b_lock = true;
                             ou.b_lock = true;
-                            Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                            Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                             n = 0;
                             for (j = 0; j < sisters.Count - 1; j++)
@@ -2219,8 +2219,8 @@ namespace 家系
                                                 continue;
                                             }
 
-                                            if (belore_same_partner != null)
-                                                belore_same_partner.b_lock9 = true;
+                                            if (before_same_partner != null)
+                                                before_same_partner.b_lock9 = true;
 
                                             foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
                                             {
@@ -2233,10 +2233,10 @@ namespace 家系
                                             continue;
                                         }
 
-                                        if (belore_same_partner != null)
+                                        if (before_same_partner != null)
                                         {
-                                            belore_same_partner.b_lock9 = true;
-                                            Program.set_婚姻関係固定(belore_same_partner, -1);
+                                            before_same_partner.b_lock9 = true;
+                                            Program.set_婚姻関係固定(before_same_partner, -1);
                                         }
                                         Program.DRAW_UNIT_SHIFT_RIGHT(ou, dP.X);
                                         continue;
@@ -2364,12 +2364,12 @@ namespace 家系
                                     dP.X = left - center_L.X;
 
                                     foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
-                                        if (v_temp.p_center.X > belore_same_partner.p_center.X)
+                                        if (v_temp.p_center.X > before_same_partner.p_center.X)
                                             v_temp.b_lock9 = true;
                                     foreach (Program.DRAW_UNIT v_temp in draw_level_N2.al_assign)
-                                        if (v_temp.p_center.X > belore_same_partner.p_center.X)
+                                        if (v_temp.p_center.X > before_same_partner.p_center.X)
                                             v_temp.b_lock9 = true;
-                                    Program.DRAW_UNIT_SHIFT_LEFT(belore_same_partner, dP.X);
+                                    Program.DRAW_UNIT_SHIFT_LEFT(before_same_partner, dP.X);
                                     continue;
                                 }//if (center_L.X < left)
 
@@ -2614,13 +2614,13 @@ namespace 家系
                     }
                     k3 = (Program.KINSHIP)sisters[0];
                     if (left != int.MinValue
-                        && belore_same_partner != null
-                        && belore_same_partner.k != null
-                        && k3.human.p.name == belore_same_partner.k.human.p.name
-                        && k3.human.p.suffix == belore_same_partner.k.human.p.suffix
+                        && before_same_partner != null
+                        && before_same_partner.k != null
+                        && k3.human.p.name == before_same_partner.k.human.p.name
+                        && k3.human.p.suffix == before_same_partner.k.human.p.suffix
                     )
                     {
-                        if (belore_same_partner.al_top.Count > 0)
+                        if (before_same_partner.al_top.Count > 0)
                             goto FIXED2;
                         if (sisters.Count == 1)
                         {
@@ -2628,23 +2628,23 @@ namespace 家系
                             c03.side = 3;
                             c03.displace = p_left;
                             c03.kind = 3;
-                            c03.u1 = belore_same_partner;
+                            c03.u1 = before_same_partner;
                             u.al_connect.Add(c03);
 
                             c04 = new Program.DRAW_CONNECT();
                             c04.side = 1;
                             c04.displace = p_right;
                             c04.kind = 3;
-                            c04.u1 = belore_same_partner;
+                            c04.u1 = before_same_partner;
                             ou.al_connect.Add(c04);
 
-                            p_top = Program.DRAW_POINT_TOP_GET(belore_same_partner);
+                            p_top = Program.DRAW_POINT_TOP_GET(before_same_partner);
 
                             c05 = new Program.DRAW_CONNECT();
                             c05.side = 0;
                             c05.displace = p_top;
                             c05.kind = 7;
-                            belore_same_partner.al_connect.Add(c05);
+                            before_same_partner.al_connect.Add(c05);
 
                             if (u.p_center.X < ou.p_center.X)
                             {
@@ -2661,19 +2661,19 @@ namespace 家系
                                 c05.u2 = ou;
                             }
 
-                            belore_same_partner.親 = true;
-                            belore_same_partner.親NO = v.no;
-                            belore_same_partner.nt = v;
+                            before_same_partner.親 = true;
+                            before_same_partner.親NO = v.no;
+                            before_same_partner.nt = v;
                             line = new Program.DRAW_LINE();
                             line.upper_no = v.no;
                             line.upper_pos = p_bottom;
-                            line.lower_no = belore_same_partner.no;
+                            line.lower_no = before_same_partner.no;
                             line.lower_pos = p_top;
                             line.kind = 1;
                             draw_level_N1.al_line.Add(line);
 
                             c06 = new Program.DRAW_CONNECT();
-                            c06.u1 = belore_same_partner;
+                            c06.u1 = before_same_partner;
                             c06.side = 2;
                             c06.displace = 0;
                             c06.kind = 9;
@@ -2688,7 +2688,7 @@ namespace 家系
                             q.STR[0] = ou.k.human.p.name;
                             q.INT[0] = ou.k.human.p.suffix;
                             q.INT[1] = 1;
-                            belore_same_partner.k.human.al_set.Add(q);
+                            before_same_partner.k.human.al_set.Add(q);
 
                             q = new Program.QUEUE();
                             q.STR[0] = u.k.human.p.name;
@@ -2699,11 +2699,11 @@ namespace 家系
                             q.STR[0] = u.k.human.p.name;
                             q.INT[0] = u.k.human.p.suffix;
                             q.INT[1] = 1;
-                            belore_same_partner.k.human.al_set.Add(q);
+                            before_same_partner.k.human.al_set.Add(q);
 
                             q = new Program.QUEUE();
-                            q.STR[0] = belore_same_partner.k.human.p.name;
-                            q.INT[0] = belore_same_partner.k.human.p.suffix;
+                            q.STR[0] = before_same_partner.k.human.p.name;
+                            q.INT[0] = before_same_partner.k.human.p.suffix;
                             q.INT[1] = 2;
                             u.k.human.al_set.Add(q);
                             ou.k.human.al_set.Add(q);
@@ -2721,7 +2721,7 @@ namespace 家系
                             u.b_lock = true;
                             v.b_lock = true;
                             ou.b_lock = true;
-                            Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                            Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                             n = 0;
                             for (j = 1; j < sisters.Count; j++)
@@ -2807,10 +2807,10 @@ namespace 家系
                                             }
                                         }
 
-                                        if (belore_same_partner != null)
+                                        if (before_same_partner != null)
                                         {
-                                            belore_same_partner.b_lock9 = true;
-                                            Program.set_婚姻関係固定(belore_same_partner, -1);
+                                            before_same_partner.b_lock9 = true;
+                                            Program.set_婚姻関係固定(before_same_partner, -1);
                                         }
 
                                         foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
@@ -2828,8 +2828,8 @@ namespace 家系
                                     {
                                         dP.X = center_R.X - right;
 
-                                        if (belore_same_partner != null)
-                                            belore_same_partner.b_lock9 = true;
+                                        if (before_same_partner != null)
+                                            before_same_partner.b_lock9 = true;
 
                                         foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
                                         {
@@ -2946,10 +2946,10 @@ namespace 家系
                                         after_same_partner.b_lock9 = true;
 
                                     foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
-                                        if (v_temp.p_center.X > belore_same_partner.p_center.X)
+                                        if (v_temp.p_center.X > before_same_partner.p_center.X)
                                             v_temp.b_lock9 = true;
 
-                                    Program.DRAW_UNIT_SHIFT_LEFT(belore_same_partner, dP.X);
+                                    Program.DRAW_UNIT_SHIFT_LEFT(before_same_partner, dP.X);
                                     continue;
                                 }//if (center_L.X < left)
 
@@ -3096,25 +3096,25 @@ namespace 家系
                         c10.side = 3;
                         c10.displace = p_left;
                         c10.kind = 3;
-                        c10.u1 = belore_same_partner;
+                        c10.u1 = before_same_partner;
                         u.al_connect.Add(c10);
 
                         c11 = new Program.DRAW_CONNECT();
                         c11.side = 1;
                         c11.displace = p_right;
                         c11.kind = 3;
-                        c11.u1 = belore_same_partner;
+                        c11.u1 = before_same_partner;
                         ou.al_connect.Add(c11);
 
                         p_top = Program.DRAW_POINT_TOP_GET(
-                            belore_same_partner
+                            before_same_partner
                         );
 
                         c12 = new Program.DRAW_CONNECT();
                         c12.side = 0;
                         c12.displace = p_top;
                         c12.kind = 7;
-                        belore_same_partner.al_connect.Add(c12);
+                        before_same_partner.al_connect.Add(c12);
 
                         if (u.p_center.X < ou.p_center.X)
                         {
@@ -3131,20 +3131,20 @@ namespace 家系
                             u.i_左子数 = sisters.Count;
                         }
 
-                        belore_same_partner.親 = true;
-                        belore_same_partner.親NO = v.no;
-                        belore_same_partner.nt = v;
+                        before_same_partner.親 = true;
+                        before_same_partner.親NO = v.no;
+                        before_same_partner.nt = v;
 
                         line = new Program.DRAW_LINE();
                         line.upper_no = v.no;
                         line.upper_pos = p_bottom;
-                        line.lower_no = belore_same_partner.no;
+                        line.lower_no = before_same_partner.no;
                         line.lower_pos = p_top;
                         line.kind = 1;
                         draw_level_N1.al_line.Add(line);
 
                         c13 = new Program.DRAW_CONNECT();
-                        c13.u1 = belore_same_partner;
+                        c13.u1 = before_same_partner;
                         c13.side = 2;
                         c13.displace = 0;
                         c13.kind = 9;
@@ -3159,7 +3159,7 @@ namespace 家系
                         q.STR[0] = ou.k.human.p.name;
                         q.INT[0] = ou.k.human.p.suffix;
                         q.INT[1] = 1;
-                        belore_same_partner.k.human.al_set.Add(q);
+                        before_same_partner.k.human.al_set.Add(q);
 
                         q = new Program.QUEUE();
                         q.STR[0] = u.k.human.p.name;
@@ -3170,11 +3170,11 @@ namespace 家系
                         q.STR[0] = u.k.human.p.name;
                         q.INT[0] = u.k.human.p.suffix;
                         q.INT[1] = 1;
-                        belore_same_partner.k.human.al_set.Add(q);
+                        before_same_partner.k.human.al_set.Add(q);
 
                         q = new Program.QUEUE();
-                        q.STR[0] = belore_same_partner.k.human.p.name;
-                        q.INT[0] = belore_same_partner.k.human.p.suffix;
+                        q.STR[0] = before_same_partner.k.human.p.name;
+                        q.INT[0] = before_same_partner.k.human.p.suffix;
                         q.INT[1] = 2;
                         u.k.human.al_set.Add(q);
                         ou.k.human.al_set.Add(q);
@@ -3193,7 +3193,7 @@ namespace 家系
                         u.b_lock = true;
                         v.b_lock = true;
                         ou.b_lock = true;
-                        Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                        Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                         n = 0;
                         for (j = 0; j < sisters.Count; j++)
@@ -3398,9 +3398,9 @@ namespace 家系
                                 dP.X = left - center_L.X;
 
                                 foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
-                                    if (v_temp.p_center.X > belore_same_partner.p_center.X)
+                                    if (v_temp.p_center.X > before_same_partner.p_center.X)
                                         v_temp.b_lock9 = true;
-                                Program.DRAW_UNIT_SHIFT_LEFT(belore_same_partner, dP.X);
+                                Program.DRAW_UNIT_SHIFT_LEFT(before_same_partner, dP.X);
                                 continue;
                             }//if (center_L.X < left)
 
@@ -3789,7 +3789,7 @@ namespace 家系
                         v_temp.b_lock = false;
                     }
 
-                    Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref belore_same_partner, ref right, ref after_same_partner);
+                    Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                     n = 0;
                     for (j = 0; j < sisters.Count; j++)
@@ -3825,8 +3825,8 @@ namespace 家系
                         {
                             dP.X = left - center_L.X;
 
-                            if (belore_same_partner != null)
-                                belore_same_partner.b_lock9 = true;
+                            if (before_same_partner != null)
+                                before_same_partner.b_lock9 = true;
 
                             foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
                             {
@@ -3844,8 +3844,8 @@ namespace 家系
                         {
                             dP.X = center_L.X - right;
 
-                            if (belore_same_partner != null)
-                                belore_same_partner.b_lock9 = true;
+                            if (before_same_partner != null)
+                                before_same_partner.b_lock9 = true;
 
                             foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
                             {
@@ -3886,10 +3886,10 @@ namespace 家系
                             after_same_partner.b_lock9 = true;
 
                         foreach (Program.DRAW_UNIT v_temp in draw_level.al_assign)
-                            if (v_temp.p_center.X > belore_same_partner.p_center.X)
+                            if (v_temp.p_center.X > before_same_partner.p_center.X)
                                 v_temp.b_lock9 = true;
 
-                        Program.DRAW_UNIT_SHIFT_LEFT(belore_same_partner, dP.X);
+                        Program.DRAW_UNIT_SHIFT_LEFT(before_same_partner, dP.X);
                         continue;
                     }
 

@@ -41,7 +41,6 @@ namespace 家系
             ArrayList data_create = new ArrayList();
             ArrayList di_man = new ArrayList();
             ArrayList di_woman = new ArrayList();
-            ArrayList fukuzi = new ArrayList();
             Font myFont, myFont12 = new Font("MS UI Gothic", 9, FontStyle.Regular);
             Color myColor;
             Pen myPen = new Pen(Color.Red);
@@ -57,13 +56,12 @@ namespace 家系
             sYoko_center.FormatFlags = StringFormatFlags.DirectionVertical;
 
             IMAGE image = new IMAGE();
-            DRAW_LEVEL outup_lebel;
+            DRAW_LEVEL output_level;
             DRAW_UNIT unit, unit_curr;
             DRAW_SIDES sides = null;
             QUEUE queue = new QUEUE(), qFuzoku, qFuzokuLeft;
             HEADER header;
             PERSONAL personal = new PERSONAL();
-            DATE_CNV brith_day = new DATE_CNV();
             DATE_CNV toody = new DATE_CNV();
             付随データ fu_date = new 付随データ(), 左画像データ, 右画像データ;
             付随情報明細 komoku = new 付随情報明細();
@@ -1155,12 +1153,12 @@ namespace 家系
                 }
 
                 l.ks.human = (PERSONAL)(l.al_PERSONAL[l.i_al_pos_start]);
-                outup_lebel = DRAW_LEVEL_GET(0);
+                output_level = DRAW_LEVEL_GET(0);
                 data_create.Clear();
                 pts = new Point[1];
                 pts[0].X = -l.ks.human.付随.INT[0];
                 pts[0].Y = l.ks.human.付随.INT[1];
-                DRAW_UNITS_GET(data_create, outup_lebel, pts, 0, ref k);
+                DRAW_UNITS_GET(data_create, output_level, pts, 0, ref k);
                 unit = (DRAW_UNIT)(data_create[0]);
                 unit.kind = 1;
                 unit.k = l.ks;

@@ -11,7 +11,7 @@ namespace 家系
         public void DrawPrint(System.Object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             int i0, j0;
-            int i, ibp_cmx_100, text_len;
+            int i, text_len;
             string s_bk;
             Point p_pos = new Point(), p_pos1 = new Point(), p_pos2 = new Point(), p_wk1 = new Point(), p_wk2 = new Point();
             Rectangle rc_wk;
@@ -27,7 +27,6 @@ namespace 家系
             verticalFormat.LineAlignment = StringAlignment.Center;
             verticalFormat.Alignment = StringAlignment.Center;
             verticalFormat.FormatFlags = StringFormatFlags.DirectionVertical;
-            Program.QUEUE question_level = new Program.QUEUE();
             Program.DRAW_LEVEL dl;
             Program.付随データ 付随wk = new Program.付随データ();
             Program.L l = Program.L.GetInstance();
@@ -80,9 +79,9 @@ namespace 家系
                     case 4: p_connect_thin.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot; break;
                     case 5: p_connect_thin.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot; break;
                 }
-                Pen p_novel_thin = new Pen(l.c_connect);
-                p_novel_thin.Width = (float)(l.d_connect_Width);
-                p_novel_thin.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                Pen p_xconnect_thin = new Pen(l.c_connect);
+                p_xconnect_thin.Width = (float)(l.d_connect_Width);
+                p_xconnect_thin.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 Pen p_info_thin = new Pen(l.c_info);
              //  付随情報の枠線を作る
                 p_info_thin.Width = (float)(l.d_info_Width);
@@ -93,11 +92,6 @@ namespace 家系
                     case 4: p_info_thin.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot; break;
                     case 5: p_info_thin.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDotDot; break;
                 }
-
-                ibp_cmx_100 = (int)(e.PageSettings.Margins.Left / 2.54);
-                i = (int)(e.PageSettings.Margins.Top / 2.54);
-                i = (int)(e.PageSettings.Margins.Right / 2.54);
-                i = (int)(e.PageSettings.Margins.Bottom / 2.54);
 
                 Rectangle papers_size = e.PageBounds;
                 if ((int)l.papersize.Kind == 0 && s_custom_width != 0 && s_custom_height != 0) {
@@ -134,32 +128,32 @@ namespace 家系
                                 j0 = (l.p_範囲原寸.Y) * hd.TOP / 10000;
                                 if (hd.横書き) {
                                     Program.Calc_横書き_文字幅計算(e.Graphics, 付随wk.al, hd.FONT);
-                                    foreach (Program.QUEUE question_tmp in 付随wk.al) {   //  左側を表示
-                                        e.Graphics.DrawString(question_tmp.STR[0], hd.FONT, b_既定, i0, j0);
-                                        j0 += (question_tmp.INT[0] + question_tmp.INT[1]);
+                                    foreach (Program.QUEUE w in 付随wk.al) {   //  左側を表示
+                                        e.Graphics.DrawString(w.STR[0], hd.FONT, b_既定, i0, j0);
+                                        j0 += (w.INT[0] + w.INT[1]);
                                     }
                                 } else {   //  縦書き
                                     Program.Calc_縦書き_文字幅計算(e.Graphics, 付随wk.al, hd.FONT);
-                                    foreach (Program.QUEUE question_tmp in 付随wk.al) {   //  左側を表示
+                                    foreach (Program.QUEUE w in 付随wk.al) {   //  左側を表示
                                         j0 = (papers_size.Height * hd.TOP) / 10000;
-                                        foreach (Program.QUEUE question_tmp2 in question_tmp.al_左) {
-                                            if (Program.IS_回転文字(question_tmp2.STR[0])) {    //  回転文字
-                                                e.Graphics.TranslateTransform((float)(i0 + question_tmp.INT[0] / 2), (float)j0);
+                                        foreach (Program.QUEUE y in w.al_左) {
+                                            if (Program.IS_回転文字(y.STR[0])) {    //  回転文字
+                                                e.Graphics.TranslateTransform((float)(i0 + w.INT[0] / 2), (float)j0);
                                                 e.Graphics.RotateTransform(90);
                                                 //  文字の四角形の中央(1文字の場合は中央になるように回転して中央に描く)
-                                                e.Graphics.DrawString(question_tmp2.STR[0], hd.FONT, b_既定, (float)(question_tmp.INT[0] / 2), 0, stringFormat_tate);
+                                                e.Graphics.DrawString(y.STR[0], hd.FONT, b_既定, (float)(w.INT[0] / 2), 0, stringFormat_tate);
                                                 e.Graphics.ResetTransform();
                                             } else {
                                                 //  文字の四角形の中央(1文字の場合は中央になるように描く)
-                                                if (question_tmp2.STR[0] != " " && question_tmp2.STR[0] != "　") {
-                                                    e.Graphics.TranslateTransform((float)(i0 + question_tmp.INT[0] / 2), (float)(j0 + question_tmp2.INT[1] / 2));//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
-                                                    e.Graphics.DrawString(question_tmp2.STR[0], hd.FONT, b_既定, 0, 0, verticalFormat);
+                                                if (y.STR[0] != " " && y.STR[0] != "　") {
+                                                    e.Graphics.TranslateTransform((float)(i0 + w.INT[0] / 2), (float)(j0 + y.INT[1] / 2));//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
+                                                    e.Graphics.DrawString(y.STR[0], hd.FONT, b_既定, 0, 0, verticalFormat);
                                                     e.Graphics.ResetTransform();
                                                 }
                                             }
-                                            j0 += (question_tmp2.INT[1]);
+                                            j0 += (y.INT[1]);
                                         }
-                                        i0 += (question_tmp.INT[0] + question_tmp.INT[1]);
+                                        i0 += (w.INT[0] + w.INT[1]);
                                     }
                                 }
                             }
@@ -188,7 +182,7 @@ namespace 家系
                             p_pos2.Y += l.p_ゼロ座標原寸.Y;
                             switch(dline.kind) {
                                 case 3:
-                                    Program.DRAW_LINE_CONNECT(e.Graphics, p_novel_thin, p_pos1, p_pos2);
+                                    Program.DRAW_LINE_CONNECT(e.Graphics, p_xconnect_thin, p_pos1, p_pos2);
                                     break;
                                 default:
                                     Program.DRAW_LINE_CONNECT(e.Graphics, p_connect_thin, p_pos1, p_pos2);
@@ -477,32 +471,32 @@ namespace 家系
                                 j0 = (l.p_範囲原寸.Y) * hd.TOP / 10000;
                                 if (hd.横書き) {
                                     Program.Calc_横書き_文字幅計算(e.Graphics, 付随wk.al, hd.FONT);
-                                    foreach (Program.QUEUE question_tmp in 付随wk.al) {   //  左側を表示
-                                        e.Graphics.DrawString(question_tmp.STR[0], hd.FONT, b_既定, i0, j0);
-                                        j0 += (question_tmp.INT[0] + question_tmp.INT[1]);
+                                    foreach (Program.QUEUE w in 付随wk.al) {   //  左側を表示
+                                        e.Graphics.DrawString(w.STR[0], hd.FONT, b_既定, i0, j0);
+                                        j0 += (w.INT[0] + w.INT[1]);
                                     }
                                 } else {   //  縦書き
                                     Program.Calc_縦書き_文字幅計算(e.Graphics, 付随wk.al, hd.FONT);
-                                    foreach (Program.QUEUE question_tmp in 付随wk.al) {   //  左側を表示
+                                    foreach (Program.QUEUE w in 付随wk.al) {   //  左側を表示
                                         j0 = (papers_size.Height * hd.TOP) / 10000;
-                                        foreach (Program.QUEUE question_tmp2 in question_tmp.al_左) {
-                                            if (Program.IS_回転文字(question_tmp2.STR[0])) {    //  回転文字
-                                                e.Graphics.TranslateTransform((float)(i0 + question_tmp.INT[0] / 2), (float)j0);
+                                        foreach (Program.QUEUE y in w.al_左) {
+                                            if (Program.IS_回転文字(y.STR[0])) {    //  回転文字
+                                                e.Graphics.TranslateTransform((float)(i0 + w.INT[0] / 2), (float)j0);
                                                 e.Graphics.RotateTransform(90);
                                                 //  文字の四角形の中央(1文字の場合は中央になるように回転して中央に描く)
-                                                e.Graphics.DrawString(question_tmp2.STR[0], hd.FONT, b_既定, (float)(question_tmp.INT[0] / 2), 0, stringFormat_tate);
+                                                e.Graphics.DrawString(y.STR[0], hd.FONT, b_既定, (float)(w.INT[0] / 2), 0, stringFormat_tate);
                                                 e.Graphics.ResetTransform();
                                             } else {
                                                 //  文字の四角形の中央(1文字の場合は中央になるように描く)
-                                                if (question_tmp2.STR[0] != " " && question_tmp2.STR[0] != "　") {
-                                                    e.Graphics.TranslateTransform((float)(i0 + question_tmp.INT[0] / 2), (float)(j0 + question_tmp2.INT[1] / 2));//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
-                                                    e.Graphics.DrawString(question_tmp2.STR[0], hd.FONT, b_既定, 0, 0, verticalFormat);
+                                                if (y.STR[0] != " " && y.STR[0] != "　") {
+                                                    e.Graphics.TranslateTransform((float)(i0 + w.INT[0] / 2), (float)(j0 + y.INT[1] / 2));//縦書きは原点に描く(libgdiplus は縦書きの描画位置の縦横を取り違える)
+                                                    e.Graphics.DrawString(y.STR[0], hd.FONT, b_既定, 0, 0, verticalFormat);
                                                     e.Graphics.ResetTransform();
                                                 }
                                             }
-                                            j0 += (question_tmp2.INT[1]);
+                                            j0 += (y.INT[1]);
                                         }
-                                        i0 += (question_tmp.INT[0] + question_tmp.INT[1]);
+                                        i0 += (w.INT[0] + w.INT[1]);
                                     }
                                 }
                             }

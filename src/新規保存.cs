@@ -41,7 +41,7 @@ namespace 家系
 				MessageBox.Show("ファイル名に使用出来ない記号が在ります。", "エラー");
 				return;
 			}
-			Program.Get_ini_Flles();
+			Program.Get_ini_Files();
 			foreach (string n in l.al_ini_Files)
 			{
 				if (n.ToLower() == file.ToLower())

@@ -268,7 +268,7 @@ namespace 家系
 			if ( 新フォントCB.Text == "" ) return;
 			if ( 現フォントCB.Text == 新フォントCB.Text ) return;
 
-            DialogResult dr = MessageBox.Show("現フォント(" + 現フォントCB.Text + ")が\n" + "新フォント(" + 新フォントCB.Text + ") に変更されます。", f_L.s001, 
+            DialogResult dr = MessageBox.Show("現フォント(" + 現フォントCB.Text + ")が\n" + "新フォント(" + 新フォントCB.Text + ") に変更されます。", f_L.st_題名, 
                                      MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 			if ( dr == DialogResult.Yes ) {
 				if ( f_L.f_name.Name == 現フォントCB.Text ) f_L.f_name = new System.Drawing.Font(新フォントCB.Text, f_L.f_name.Size, f_L.f_name.Style);

@@ -676,7 +676,7 @@ namespace 家系 {
 				if (c.s_付随情報.付随位置.al_左.Count == 0) return;
 
 				if (c.s_付随情報.付随位置.al_左.Count >= s_付随_no && s_付随_no >= 1) {
-					a = System.Windows.Forms.MessageBox.Show(Convert.ToString(s_付随_no) + "件目の付随情報が削除されます。", c.s001, System.Windows.Forms.MessageBoxButtons.YesNo);
+					a = System.Windows.Forms.MessageBox.Show(Convert.ToString(s_付随_no) + "件目の付随情報が削除されます。", c.st_題名, System.Windows.Forms.MessageBoxButtons.YesNo);
 					if (a != DialogResult.Yes) return;
 
 					c.s_付随情報.付随位置.al_左.RemoveAt(s_付随_no - 1);
@@ -684,7 +684,7 @@ namespace 家系 {
 			} else {
 				if (c.s_付随情報.付随位置.al_右.Count == 0) return;
 				if (c.s_付随情報.付随位置.al_右.Count >= s_付随_no && s_付随_no >= 1) {
-					a = System.Windows.Forms.MessageBox.Show(Convert.ToString(s_付随_no) + "件目の付随情報が削除されます。", c.s001, System.Windows.Forms.MessageBoxButtons.YesNo);
+					a = System.Windows.Forms.MessageBox.Show(Convert.ToString(s_付随_no) + "件目の付随情報が削除されます。", c.st_題名, System.Windows.Forms.MessageBoxButtons.YesNo);
 					if (a != DialogResult.Yes) return;
 
 					c.s_付随情報.付随位置.al_右.RemoveAt(s_付随_no - 1);

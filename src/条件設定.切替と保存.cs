@@ -464,7 +464,7 @@ namespace 家系
             l.al_SAVE.Clear();
             l.i_POS = -1;
             st = l.st_INIFILE_PATH;
-            Program.Get_ini_Flles();
+            Program.Get_ini_Files();
             if (l.al_ini_Files.Count == 0)
             {
                 if (st == "")
@@ -488,7 +488,7 @@ namespace 家系
                     ini.ShowDialog();
                     l.b_stop = false;
                 }
-                Program.Get_ini_Flle();
+                Program.Get_ini_File();
                 if (l.st_ERR != null)
                 {
                     MessageBox.Show("ini_Fileがエラーです(" + l.st_ERR  +")。", "エラー");

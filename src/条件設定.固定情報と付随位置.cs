@@ -294,7 +294,7 @@ namespace 家系{
             {
                 g_HEADER        =(Program.HEADER)g_L.al_HEADER[this.s_no - 1];
 
-                d_RESULT        = MessageBox.Show ( Convert.ToString ( this.s_no ) + "件目の固定情報が削除されます。", g_L.s001, MessageBoxButtons.YesNo );
+                d_RESULT        = MessageBox.Show ( Convert.ToString ( this.s_no ) + "件目の固定情報が削除されます。", g_L.st_題名, MessageBoxButtons.YesNo );
                 if ( d_RESULT!=System.Windows.Forms.DialogResult.Yes)
                 {
                     return;

@@ -4,7 +4,7 @@ using 家系;
 
 namespace 家系.Tests
 {
-    /// <summary>J01 の ini 読込（Get_ini_Flle）と、その規則・エラー。</summary>
+    /// <summary>J01 の ini 読込（Get_ini_File）と、その規則・エラー。</summary>
     public class ini
     {
         // J01: 見本の ini（CP932）から 主人公・行事・付随情報 を読む

@@ -53,14 +53,14 @@ namespace 家系.Tests
             return l;
         }
 
-        /// <summary>ini の文字列を CP932 で書いて Get_ini_Flle で読む（st_ERR を返す）。</summary>
+        /// <summary>ini の文字列を CP932 で書いて Get_ini_File で読む（st_ERR を返す）。</summary>
         public static string ini読込(string 内容)
         {
             Program.L l = Program.L.GetInstance();
             l.st_INIFILE_PATH = Path.Combine(作業, "test.ini");
             File.WriteAllText(l.st_INIFILE_PATH, 内容, Encoding.GetEncoding(932));
             l.st_ERR = null;
-            Assert.Empty(箱(Program.Get_ini_Flle));
+            Assert.Empty(箱(Program.Get_ini_File));
             return l.st_ERR;
         }
 
