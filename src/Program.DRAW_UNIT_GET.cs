@@ -481,7 +481,7 @@ namespace 家系
                                     tal);
             DRAW_UNIT pp = (DRAW_UNIT) tal[0];
             pp.kind = 1;
-            al.Add((DRAW_UNIT)tal[0]);
+            al.Add(tal[0]);
         }
 
         //-------------------------------------------------------------------------
@@ -516,7 +516,7 @@ namespace 家系
                 ref i);
             DRAW_UNIT pp = (DRAW_UNIT) tal[0];
             pp.kind = 1;
-            al.Add((DRAW_UNIT)tal[0]);
+            al.Add(tal[0]);
 
             pcenter = new Point[1];
             pcenter[0].X = p[1].X;
@@ -573,7 +573,7 @@ namespace 家系
 
             DRAW_UNIT pp = (DRAW_UNIT) tal[0];
             pp.kind = 1;
-            al.Add((DRAW_UNIT)tal[0]);
+            al.Add(tal[0]);
 
             pcenter = new Point[1];
             pcenter[0].X = p[1].X;
@@ -1114,7 +1114,7 @@ namespace 家系
                                     tal);
             DRAW_UNIT pp = (DRAW_UNIT)tal[0];
             pp.kind = 1;
-            al.Add((DRAW_UNIT)tal[0]);
+            al.Add(tal[0]);
         }
 
         //-------------------------------------------------------------------------
@@ -1151,7 +1151,7 @@ namespace 家系
 
             DRAW_UNIT pp = (DRAW_UNIT)tal[0];
             pp.kind = 1;
-            al.Add((DRAW_UNIT)tal[0]);
+            al.Add(tal[0]);
 
             pcenter = new Point[1];
             pcenter[0].X = p[1].X;
@@ -1219,7 +1219,7 @@ namespace 家系
             DRAW_UNIT_DIRECT_N_GET(level,len,pcenter,tal);
             DRAW_UNIT uuu = (DRAW_UNIT)tal[0];
             uuu.kind = 1;
-            al.Add((DRAW_UNIT) tal[0]);
+            al.Add(tal[0]);
 
             pcenter = new Point[1];
             pcenter[0].X = p[1].X;
