@@ -302,9 +302,6 @@ namespace 家系
                     if (sisters.Count == 0)
                         continue;
 
-                    /*
-                     *  ISSUE
-                     */
                     Program.DRAW_UNIT_SPAN_LOWER(v, 1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                     if (left == int.MaxValue && right == int.MinValue)
@@ -2013,9 +2010,6 @@ namespace 家系
                     if (sisters.Count == 0)
                         continue;
 
-                    /*
-                     *  ISSUE
-                     */
                     Program.DRAW_UNIT_SPAN_LOWER(v, -1, ref left, ref before_same_partner, ref right, ref after_same_partner);
 
                     if (left == int.MaxValue && right == int.MinValue)
