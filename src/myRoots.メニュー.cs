@@ -656,15 +656,12 @@ namespace 家系
                 家系図Doc.Print();
                 家系図Doc.PrintController = pc;
 
-                string st_前プリンタ名 = s_L.st_PrinterName;
-                s_L.st_PrinterName = printDialog1.PrinterSettings.PrinterName;
-
                 if (家系図Doc.DefaultPageSettings.Landscape == true)
                     s_L.b_tate = false;
                 else
                     s_L.b_tate = true;
 
-                if (printDialog1.PrinterSettings.PrinterName != st_前プリンタ名)
+                if (printDialog1.PrinterSettings.PrinterName != s_L.st_PrinterName)
                 {
                     s_L.st_PrinterName = printDialog1.PrinterSettings.PrinterName;
                     Reset_Printer();
