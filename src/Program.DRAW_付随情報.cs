@@ -467,7 +467,7 @@ namespace 家系
 					ix=st.LastIndexOf("\\");
 					Debug.Assert(!(ix==-1));
 					st=st.Substring(ix+1);
-					Size size = 文字列大きさ(myG,st,f);
+					Size size;
 					while(true){
 						size=文字列大きさ(myG,st,f);
 						if(r.Width<size.Width){
