@@ -291,8 +291,6 @@ namespace 家系
                 break;
             }
 
-            l.s_付随情報.al_付随情報.Clear();
-
             l.objSheets = l.objBook.GetType().InvokeMember("Sheets", BindingFlags.GetProperty, null, l.objBook, null);
             wk_sheet_name = wk_sheet_name_2 = wk_sheet_name_3 = "";
             wk_sheet_name_2 = "家系";
