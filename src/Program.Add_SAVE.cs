@@ -557,7 +557,7 @@ namespace 家系
         /// <returns></returns>
         public static Font BIAS_Font(Font f)
         {
-            Font font = new Font("MS UI Gothic", (float)9, FontStyle.Regular); 
+            Font font;
             L l = L.GetInstance();
             if (l.b_印刷) return f;
             float fi = (float)((double)f.Size * l.d_倍率 * l.d_補正係数);

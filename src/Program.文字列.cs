@@ -105,6 +105,7 @@ namespace 家系
                         p.Y = w.INT[3];
                 }
             }
+            if (myFont != h.FONT) myFont.Dispose();
         }
 
         /// <summary>

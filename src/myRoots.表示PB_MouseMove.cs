@@ -28,6 +28,7 @@ namespace 家系
             Program.HEADER h_ = (Program.HEADER)l_.al_HEADER[s_データ選択_pos];
 
             float i_idx = h_.FONT.Size;
+            System.Drawing.Font f_元 = h_.FONT;					// 取消用の SAVE も参照するので解放しない
             i_old = i_idx; i_new = i_idx;
 
             if (b_ON == true) return;
@@ -85,7 +86,7 @@ namespace 家系
                         i_dis = h_.範囲.Height + l_.ML_point.Y - l_.ML2_point.Y;
                         do
                         {
-                            h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_idx, h_.FONT.Style);
+                            文字サイズ変更(h_, i_idx, f_元);
                             Program.SET_文字範囲算出(h_, objGrap, ref p_rect);
                             if (p_rect.Y < i_dis)
                             {
@@ -93,7 +94,7 @@ namespace 家系
                             }
                         }
                         while (p_rect.Y < i_dis);
-                        h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_new, h_.FONT.Style);
+                        文字サイズ変更(h_, i_new, f_元);
                         if (i_old != i_new) h_.TOP = i_vert;
                     }
                     else
@@ -116,7 +117,7 @@ namespace 家系
                         i_dis = h_.範囲.Height + l_.ML_point.Y - l_.ML2_point.Y;
                         do
                         {
-                            h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_idx, h_.FONT.Style);
+                            文字サイズ変更(h_, i_idx, f_元);
                             Program.SET_文字範囲算出(h_, objGrap, ref p_rect);
                             if (p_rect.Y > i_dis)
                             {
@@ -126,7 +127,7 @@ namespace 家系
                             }
                         }
                         while (p_rect.Y > i_dis);
-                        h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_new, h_.FONT.Style);
+                        文字サイズ変更(h_, i_new, f_元);
                         if (i_old != i_new) h_.TOP = i_vert;
                     }
                     else
@@ -170,7 +171,7 @@ namespace 家系
                         i_dis = h_.範囲.Width - i_horiz;
                         do
                         {
-                            h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_idx, h_.FONT.Style);
+                            文字サイズ変更(h_, i_idx, f_元);
                             Program.SET_文字範囲算出(h_, objGrap, ref p_rect);
                             if (p_rect.X > i_dis)
                             {
@@ -180,7 +181,7 @@ namespace 家系
                             }
                         }
                         while (p_rect.X > i_dis);
-                        h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_new, h_.FONT.Style);
+                        文字サイズ変更(h_, i_new, f_元);
                     }
                     else
                     {
@@ -204,7 +205,7 @@ namespace 家系
                         i_dis = h_.範囲.Width - i_horiz;
                         do
                         {
-                            h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_idx, h_.FONT.Style);
+                            文字サイズ変更(h_, i_idx, f_元);
                             Program.SET_文字範囲算出(h_, objGrap, ref p_rect);
                             if (p_rect.X < i_dis)
                             {
@@ -212,7 +213,7 @@ namespace 家系
                             }
                         }
                         while (p_rect.X < i_dis);
-                        h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_new, h_.FONT.Style);
+                        文字サイズ変更(h_, i_new, f_元);
                     }
                     else
                     {
@@ -244,7 +245,7 @@ namespace 家系
                         i_dis = h_.範囲.Height - i_vert;
                         do
                         {
-                            h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_idx, h_.FONT.Style);
+                            文字サイズ変更(h_, i_idx, f_元);
                             Program.SET_文字範囲算出(h_, objGrap, ref p_rect);
                             if (p_rect.Y > i_dis)
                             {
@@ -254,7 +255,7 @@ namespace 家系
                             }
                         }
                         while (p_rect.Y > i_dis);
-                        h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_new, h_.FONT.Style);
+                        文字サイズ変更(h_, i_new, f_元);
                     }
                     else
                     {
@@ -278,7 +279,7 @@ namespace 家系
                         i_dis = h_.範囲.Height - i_vert;
                         do
                         {
-                            h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_idx, h_.FONT.Style);
+                            文字サイズ変更(h_, i_idx, f_元);
                             Program.SET_文字範囲算出(h_, objGrap, ref p_rect);
                             if (p_rect.Y <= i_dis)
                             {
@@ -286,7 +287,7 @@ namespace 家系
                             }
                         }
                         while (p_rect.Y <= i_dis);
-                        h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_new, h_.FONT.Style);
+                        文字サイズ変更(h_, i_new, f_元);
                     }
                     else
                     {
@@ -324,7 +325,7 @@ namespace 家系
                         i_dis = h_.範囲.Width + l_.ML_point.X - l_.ML2_point.X;
                         do
                         {
-                            h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_idx, h_.FONT.Style);
+                            文字サイズ変更(h_, i_idx, f_元);
                             Program.SET_文字範囲算出(h_, objGrap, ref p_rect);
                             if (p_rect.X < i_dis)
                             {
@@ -332,7 +333,7 @@ namespace 家系
                             }
                         }
                         while (p_rect.X < i_dis);
-                        h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_new, h_.FONT.Style);
+                        文字サイズ変更(h_, i_new, f_元);
                         if (i_old != i_new) h_.LEFT = i_horiz;
                     }
                     else
@@ -355,7 +356,7 @@ namespace 家系
                         i_dis = h_.範囲.Width + l_.ML_point.X - l_.ML2_point.X;
                         do
                         {
-                            h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_idx, h_.FONT.Style);
+                            文字サイズ変更(h_, i_idx, f_元);
                             Program.SET_文字範囲算出(h_, objGrap, ref p_rect);
                             if (p_rect.X > i_dis)
                             {
@@ -365,7 +366,7 @@ namespace 家系
                             }
                         }
                         while (p_rect.X > i_dis);
-                        h_.FONT = new System.Drawing.Font(h_.FONT.Name, i_new, h_.FONT.Style);
+                        文字サイズ変更(h_, i_new, f_元);
                         if (i_old != i_new) h_.LEFT = i_horiz;
                     }
                     else
@@ -397,6 +398,16 @@ namespace 家系
                 b_ON = false;
             }
             }
+        }
+
+        /// <summary>
+        /// 固定情報の文字サイズを替え、この移動で作った旧フォントを解放する
+        /// </summary>
+        private static void 文字サイズ変更(Program.HEADER h_, float i_size, System.Drawing.Font f_元)
+        {
+            System.Drawing.Font f_旧 = h_.FONT;
+            h_.FONT = new System.Drawing.Font(f_旧.Name, i_size, f_旧.Style);
+            if (f_旧 != f_元) f_旧.Dispose();
         }
 
         /// <summary>
